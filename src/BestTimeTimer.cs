@@ -1,0 +1,34 @@
+using System;
+
+using UnityEngine;
+
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class BestTimeTimer : MonoBehaviour
+{
+	private float timeFinished;
+
+	private string timeString;
+
+	public BestTimeTimer()
+	{
+	}
+
+	public virtual void Start()
+	{
+		this.guiText.enabled = false;
+		NotificationCenter.DefaultCenter().AddObserver(this, "BTime");
+	}
+
+	/// <summary>
+	/// sender holds the boxed float finish time. It is shown using float ToString with no rounding.
+	/// </summary>
+	public virtual void BTime(Notification notification)
+	{
+		this.guiText.enabled = true;
+		this.timeFinished = RuntimeServices.UnboxSingle(notification.sender);
+		this.timeString = this.timeFinished.ToString();
+		this.guiText.text = this.timeString;
+	}
+}
