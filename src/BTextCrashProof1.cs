@@ -20,7 +20,7 @@ public class BTextCrashProof1 : MonoBehaviour
 
 	public virtual void Count(Notification notification)
 	{
-		count = RuntimeServices.UnboxInt32(notification.gr);
+		count = RuntimeServices.UnboxInt32(notification.data);
 		// Shown on pages 2 and 3, when the left slot holds bikes 5 and 6 in the page order.
 		if (count == 2)
 		{

@@ -21,7 +21,7 @@ public class BTextCrashProof2 : MonoBehaviour
 
 	public virtual void Count(Notification notification)
 	{
-		count = RuntimeServices.UnboxInt32(notification.gr);
+		count = RuntimeServices.UnboxInt32(notification.data);
 		// Pages 1 and 2 put bikes 5 and 6 in the middle slot.
 		if (count == 1)
 		{

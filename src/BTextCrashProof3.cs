@@ -20,7 +20,7 @@ public class BTextCrashProof3 : MonoBehaviour
 
 	public virtual void Count(Notification notification)
 	{
-		count = RuntimeServices.UnboxInt32(notification.gr);
+		count = RuntimeServices.UnboxInt32(notification.data);
 		// Only page 1 puts a bike from the 5 and 6 pair in the right slot.
 		if (count == 1)
 		{

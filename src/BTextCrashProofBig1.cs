@@ -20,7 +20,7 @@ public class BTextCrashProofBig1 : MonoBehaviour
 
 	public virtual void Count(Notification notification)
 	{
-		count = RuntimeServices.UnboxInt32(notification.gr);
+		count = RuntimeServices.UnboxInt32(notification.data);
 		// Pages 2 and 3 put bikes 5 and 6 in the left slot.
 		if (count == 2)
 		{

@@ -21,7 +21,7 @@ public class BTextCrashProofBig2 : MonoBehaviour
 
 	public virtual void Count(Notification notification)
 	{
-		count = RuntimeServices.UnboxInt32(notification.gr);
+		count = RuntimeServices.UnboxInt32(notification.data);
 		if (count == 1)
 		{
 			guiText.text = "Bike  doesn't  break";

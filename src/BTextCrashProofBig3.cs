@@ -21,7 +21,7 @@ public class BTextCrashProofBig3 : MonoBehaviour
 	public virtual void Count(Notification notification)
 	{
 		// Text is set only for page 1; every other page clears it.
-		count = RuntimeServices.UnboxInt32(notification.gr);
+		count = RuntimeServices.UnboxInt32(notification.data);
 		if (count == 1)
 		{
 			guiText.text = "Bike  doesn't  break";

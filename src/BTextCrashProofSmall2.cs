@@ -21,9 +21,9 @@ public class BTextCrashProofSmall2 : MonoBehaviour
     
     public virtual void Count(Notification notification)
     {
-        // The payload must be a boxed int. Any other value in entity makes the unbox throw, and
+        // The payload must be a boxed int. Any other value in data makes the unbox throw, and
         // the label keeps its old text.
-        Count2 = RuntimeServices.UnboxInt32(notification.entity);
+        Count2 = RuntimeServices.UnboxInt32(notification.data);
         if ((Count2 == 1))
         {
             guiText.text = "Bike  doesn\'t  break";

@@ -120,8 +120,8 @@ public class BackArrowBike : MonoBehaviour
 	}
 	public virtual void WorkingB( Notification che )
 	{
-		// Throws if damage is not a boxed int.
-		teen2 = RuntimeServices.UnboxInt32(che.damage);
+		// Throws if data is not a boxed int.
+		teen2 = RuntimeServices.UnboxInt32(che.data);
 		if( teen2 >= 2 )
 		{
 			flag2 = true;

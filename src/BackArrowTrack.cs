@@ -102,8 +102,8 @@ public class BackArrowTrack : MonoBehaviour
 			Rect m = guiTexture.pixelInset; m.height = scl2h; guiTexture.pixelInset = m;
 	}
 	public virtual void WorkingT (Notification info)		{
-		// Throws if gr is not convertible to an integer.
-		lap=System.Convert.ToInt32(info.gr);
+		// Throws if data is not convertible to an integer.
+		lap=System.Convert.ToInt32(info.data);
 		if(lap>=2)
 			readyToShow=true;
 	}

@@ -15,7 +15,7 @@ public class BlastPosition : MonoBehaviour
     {
         // The Crash object must be a Vector3, or the unboxing cast throws. The object moves there
         // before Explode is posted.
-        transform.position = (Vector3)note.@object;
+        transform.position = (Vector3)note.data;
         NotificationCenter.DefaultCenter().PostNotification(this, "Explode");
     }
     public virtual void Main()

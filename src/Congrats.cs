@@ -91,7 +91,7 @@ public class Congrats : MonoBehaviour
 	{
 		// UnboxSingle converts the payload to a float. A payload that cannot be converted throws,
 		// and nothing below runs, so nothing is saved.
-		this.Time = RuntimeServices.UnboxSingle(notification.gr);
+		this.Time = RuntimeServices.UnboxSingle(notification.data);
 		// The key text depends on float.ToString and the current culture, so equal times always
 		// map to the same key.
 		this.trackext = RuntimeServices.op_Addition("Track", this.Time.ToString());

@@ -17,7 +17,7 @@ public class Explosion : MonoBehaviour
     public new virtual void Crash(global::Notification note)
     {
         // Moves to the crash point before detonating so the blast appears there.
-        transform.position = (Vector3)note.@object;
+        transform.position = (Vector3)note.data;
         ExplodeA();
     }
     public virtual void ExplodeA()

@@ -98,7 +98,7 @@ public class FrontArrowTrack : MonoBehaviour
 			Rect m = guiTexture.pixelInset; m.height = scl2h; guiTexture.pixelInset = m;
 	}
 	public virtual void WorkingT (Notification info)		{
-		lap=System.Convert.ToInt32(info.gr);
+		lap=System.Convert.ToInt32(info.data);
 		if(lap <= 27)
 			readyToShow = true;
 	}

@@ -124,8 +124,8 @@ public class GetItNow5Track : MonoBehaviour
 	}
 	public virtual void MoveBackTrackB5 (Notification info)
 	{
-		// gr carries the target x; 0 means hide, any positive value means show and slide there.
-		TimeT=System.Convert.ToSingle(info.gr);
+		// data carries the target x; 0 means hide, any positive value means show and slide there.
+		TimeT=System.Convert.ToSingle(info.data);
 		if(TimeT == 0){
 			if(guiTexture.color.a > 0)
 				offScreen=true;
@@ -147,7 +147,7 @@ public class GetItNow5Track : MonoBehaviour
 	}
 	public virtual void MoveAheadTrackB5 (Notification info)
 	{
-		TimeT=System.Convert.ToSingle(info.gr);
+		TimeT=System.Convert.ToSingle(info.data);
 		if(TimeT == 0){
 			if(guiTexture.color.a > 0)
 				offScreen=true;
@@ -168,7 +168,7 @@ public class GetItNow5Track : MonoBehaviour
 	}
 
 	public virtual void CountT (Notification info)		{
-		switchCount = System.Convert.ToInt32(info.gr);
+		switchCount = System.Convert.ToInt32(info.data);
 		
 	
 	}
@@ -257,7 +257,7 @@ public class GetItNow5Track : MonoBehaviour
 			selected=0;
 	}
 	public virtual void LockedA (Notification info)		{
-		pandaBought = System.Convert.ToInt32(info.gr);
+		pandaBought = System.Convert.ToInt32(info.data);
 		// A count of 4 or more unlocks this track.
 		if(pandaBought >= 4){
 			unLocked=false;
@@ -302,7 +302,7 @@ public class GetItNow5Track : MonoBehaviour
 	}
 	public virtual void GUI2SetTrack (Notification info)		{
 		if(bought && !unLocked){
-			selected = System.Convert.ToInt32(info.gr);
+			selected = System.Convert.ToInt32(info.data);
 			GUI2SetUp();
 		}
 
@@ -335,7 +335,7 @@ public class GetItNow5Track : MonoBehaviour
 			guiTexture.texture = purchaseSprite;
 	}
 	public virtual void BoughtTrack (Notification info)		{
-		pBought=System.Convert.ToInt32(info.gr);
+		pBought=System.Convert.ToInt32(info.data);
 		if(pBought==5)
 			pressBought = true;		
 

@@ -238,7 +238,7 @@ public class ManageBike : MonoBehaviour
 	/// </summary>
 	public virtual void ButtonPressedBike(Notification notification)
 	{
-		selectedBike = RuntimeServices.UnboxInt32(notification.gr);
+		selectedBike = RuntimeServices.UnboxInt32(notification.data);
 		CheckPermission();
 	}
 
@@ -298,7 +298,7 @@ public class ManageBike : MonoBehaviour
 	/// </summary>
 	public virtual void BoughtB(Notification notification)
 	{
-		boughtBike = RuntimeServices.UnboxInt32(notification.gr);
+		boughtBike = RuntimeServices.UnboxInt32(notification.data);
 		if (boughtBike == 5)
 		{
 			// Saved before CheckPermission so the re-check finds the key set to 1 and selects the

@@ -352,7 +352,7 @@ public class ManageTrack : MonoBehaviour
 	/// </summary>
 	public virtual void ButtonPressedTrack(Notification a)
 	{
-		buttonPressed = RuntimeServices.UnboxInt32(a.gr);
+		buttonPressed = RuntimeServices.UnboxInt32(a.data);
 		CheckPermission();
 	}
 
@@ -1010,7 +1010,7 @@ public class ManageTrack : MonoBehaviour
 
 	public virtual void SelectionProcessBike(Notification a)
 	{
-		validation = RuntimeServices.UnboxInt32(a.gr);
+		validation = RuntimeServices.UnboxInt32(a.data);
 		// Any positive id counts as a chosen bike. The flag is cleared only in Start, so a later 0
 		// does not unset it.
 		if (validation > 0)
@@ -1022,7 +1022,7 @@ public class ManageTrack : MonoBehaviour
 
 	public virtual void SelectionProcessDriver(Notification notification)
 	{
-		number = RuntimeServices.UnboxInt32(notification.gr);
+		number = RuntimeServices.UnboxInt32(notification.data);
 		if (number > 0)
 		{
 			driverValid = 1;
@@ -1197,7 +1197,7 @@ public class ManageTrack : MonoBehaviour
 				default:
 					// The payload is an int, the same as a track button number. 91 means the full
 					// pack.
-					owner.boughtTrack = RuntimeServices.UnboxInt32(notification.gr);
+					owner.boughtTrack = RuntimeServices.UnboxInt32(notification.data);
 					if (owner.boughtTrack == 2)
 					{
 						PlayerPrefs.SetInt("Track2", 1);

@@ -236,7 +236,7 @@ public class NewBikeScHarley : MonoBehaviour
 
 	public virtual void Accelerate(Notification notification)
 	{
-		throttleInput = System.Convert.ToInt32(notification.gr);
+		throttleInput = System.Convert.ToInt32(notification.data);
 		groundedDragZ = 0.67f;
 		rearWheelSpinFactor = 1f;
 		// speed is in km/h. The stuck timer only advances when this event fires. More than 1.75 s
@@ -257,7 +257,7 @@ public class NewBikeScHarley : MonoBehaviour
 
 	public virtual void Brakes(Notification notification)
 	{
-		throttleInput = System.Convert.ToInt32(notification.gr);
+		throttleInput = System.Convert.ToInt32(notification.data);
 		// Braking stops the rear wheel spinning visually. A release (0) restores it.
 		rearWheelSpinFactor = 0f;
 		groundedDragZ = 0.67f;

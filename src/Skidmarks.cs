@@ -46,7 +46,7 @@ public class Skidmarks : MonoBehaviour
         // currentMarkIndex only grows; the modulo picks the ring slot, e.g. with 1024 slots index
         // 1030 writes slot 6.
         markSection curSection = skidmarks[currentMarkIndex % marksAmount];
-        curSection.pos = pos + normal * groundOffset;
+        curSection.position = pos + normal * groundOffset;
         curSection.normal = normal;
         curSection.intensity = intensity;
         curSection.lastIndex = lastIndex;
@@ -55,20 +55,20 @@ public class Skidmarks : MonoBehaviour
         if (lastIndex != -1)
         {
             markSection lastSection = skidmarks[(int)(lastIndex % marksAmount)];
-            Vector3 dir = curSection.pos - lastSection.pos;
+            Vector3 dir = curSection.position - lastSection.position;
             // The side direction is perpendicular to both travel and the surface normal; the edges
             // sit half the width either side, e.g. 0.1375 for a width of 0.275.
             Vector3 newDir = Vector3.Cross(dir, normal).normalized;
-            curSection.posl = curSection.pos + newDir * markWidth * 0.5f;
-            curSection.posr = curSection.pos - newDir * markWidth * 0.5f;
+            curSection.leftPosition = curSection.position + newDir * markWidth * 0.5f;
+            curSection.rightPosition = curSection.position - newDir * markWidth * 0.5f;
             curSection.tangent = new Vector4((float)newDir.x, (float)newDir.y, (float)newDir.z, (float)1);
             // A strip's first section had no direction of its own, so it takes this section's
             // tangent and edge points.
             if (lastSection.lastIndex == -1)
             {
                 lastSection.tangent = curSection.tangent;
-                lastSection.posl = curSection.pos + newDir * markWidth * 0.5f;
-                lastSection.posr = curSection.pos - newDir * markWidth * 0.5f;
+                lastSection.leftPosition = curSection.position + newDir * markWidth * 0.5f;
+                lastSection.rightPosition = curSection.position - newDir * markWidth * 0.5f;
             }
         }
         currentMarkIndex++;
@@ -109,10 +109,10 @@ public class Skidmarks : MonoBehaviour
                 {
                     markSection curSection = skidmarks[i];
                     markSection lastSection = skidmarks[(int)(curSection.lastIndex % marksAmount)];
-                    vertices[triCount * 4 + 0] = lastSection.posl;
-                    vertices[triCount * 4 + 1] = lastSection.posr;
-                    vertices[triCount * 4 + 2] = curSection.posl;
-                    vertices[triCount * 4 + 3] = curSection.posr;
+                    vertices[triCount * 4 + 0] = lastSection.leftPosition;
+                    vertices[triCount * 4 + 1] = lastSection.rightPosition;
+                    vertices[triCount * 4 + 2] = curSection.leftPosition;
+                    vertices[triCount * 4 + 3] = curSection.rightPosition;
                     normals[triCount * 4 + 0] = lastSection.normal;
                     normals[triCount * 4 + 1] = lastSection.normal;
                     normals[triCount * 4 + 2] = curSection.normal;

@@ -21,8 +21,8 @@ public class TextCrashProofBig1 : MonoBehaviour
     
     public virtual void Count(Notification notification)
     {
-        // entity must be a boxed int; any other type throws here.
-        Count1 = RuntimeServices.UnboxInt32(notification.entity);
+        // data must be a boxed int; any other type throws here.
+        Count1 = RuntimeServices.UnboxInt32(notification.data);
         if ((Count1 == 2))
         {
             guiText.text = "50%  more  Speed";

@@ -22,7 +22,7 @@ public class TextCrashProofBig2 : MonoBehaviour
     public virtual void Count(Notification notification)
     {
         // A payload that is not a boxed int makes this throw and leaves the text as it was.
-        Count2 = RuntimeServices.UnboxInt32(notification.entity);
+        Count2 = RuntimeServices.UnboxInt32(notification.data);
         if ((Count2 == 1))
         {
             guiText.text = "50%  more  Speed";

@@ -21,8 +21,8 @@ public class TextCrashProofSmall1 : MonoBehaviour
     
     public virtual void Count(Notification notification)
     {
-        // entity must be a boxed int, or this throws.
-        Count1 = RuntimeServices.UnboxInt32(notification.entity);
+        // data must be a boxed int, or this throws.
+        Count1 = RuntimeServices.UnboxInt32(notification.data);
         if ((Count1 == 2))
         {
             guiText.text = "50%  more  Speed";

@@ -22,7 +22,7 @@ public class TextCrashProofSmall2 : MonoBehaviour
     public virtual void Count(Notification notification)
     {
         // A non-int payload makes the unbox throw.
-        Count2 = RuntimeServices.UnboxInt32(notification.entity);
+        Count2 = RuntimeServices.UnboxInt32(notification.data);
         if ((Count2 == 1))
         {
             guiText.text = "50%  more  Speed";

@@ -20,8 +20,8 @@ public class TextCrashProofSmall3 : MonoBehaviour
     
     public virtual void Count(Notification notification)
     {
-        // entity must box an int, or this throws.
-        Count3 = RuntimeServices.UnboxInt32(notification.entity);
+        // data must box an int, or this throws.
+        Count3 = RuntimeServices.UnboxInt32(notification.data);
         if ((Count3 == 1))
         {
             guiText.text = "2x  more  Speed";

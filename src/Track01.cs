@@ -77,7 +77,7 @@ public class Track01 : MonoBehaviour {
     public void MoveBackTrackI1(Notification notification) {
         // The payload is the target x. Zero means fade out and stay in place; a negative value
         // does nothing.
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
@@ -94,7 +94,7 @@ public class Track01 : MonoBehaviour {
     }
 
     public void MoveAheadTrackI1(Notification notification) {
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
@@ -112,7 +112,7 @@ public class Track01 : MonoBehaviour {
     /// The index decides direction. A higher index slides left, a lower one slides right, and an
     /// equal one does not move.
     /// </summary>
-    public void CountT(Notification notification) => targetIndex = RuntimeServices.UnboxInt32(notification.gr);
+    public void CountT(Notification notification) => targetIndex = RuntimeServices.UnboxInt32(notification.data);
 
     public void Movement() {
         // Each step moves 250 px per second. The overshoot branch snaps to targetX, so the image

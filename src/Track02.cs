@@ -71,7 +71,7 @@ public class Track02 : MonoBehaviour {
     /// there; a negative value is ignored.
     /// </summary>
     public void MoveBackTrackI2(Notification notification) {
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
@@ -86,7 +86,7 @@ public class Track02 : MonoBehaviour {
     }
 
     public void MoveAheadTrackI2(Notification notification) {
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
@@ -104,7 +104,7 @@ public class Track02 : MonoBehaviour {
     /// CountT should arrive before the Move message finishes its fade, because Movement reads
     /// targetIndex when the slide starts.
     /// </summary>
-    public void CountT(Notification notification) => targetIndex = RuntimeServices.UnboxInt32(notification.gr);
+    public void CountT(Notification notification) => targetIndex = RuntimeServices.UnboxInt32(notification.data);
 
     public void Movement() {
         // Moving toward a higher index drives x down. The step stops once currentX is at or below

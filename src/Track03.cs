@@ -76,7 +76,7 @@ public class Track03 : MonoBehaviour {
     }
 
     public void MoveBackTrackI3(Notification notification) {
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
@@ -91,7 +91,7 @@ public class Track03 : MonoBehaviour {
     }
 
     public void MoveAheadTrackI3(Notification notification) {
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
@@ -105,7 +105,7 @@ public class Track03 : MonoBehaviour {
         }
     }
 
-    public void CountT(Notification notification) => targetIndex = RuntimeServices.UnboxInt32(notification.gr);
+    public void CountT(Notification notification) => targetIndex = RuntimeServices.UnboxInt32(notification.data);
 
     public void Movement() {
         if (targetIndex > currentIndex) {

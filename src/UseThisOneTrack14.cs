@@ -164,7 +164,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
         bool enabledState = true;
         // The payload must be a boxed float. A target of 0 means fade out, and a positive target
         // means show and slide there. A negative target does nothing.
-        posX = ((float)RuntimeServices.UnboxSingle(notification.userInfo));
+        posX = ((float)RuntimeServices.UnboxSingle(notification.data));
         if (posX == 0)
         {
             // The alpha check skips the fade-out when the button is already hidden.
@@ -198,7 +198,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
     public virtual void MoveAheadTrackB14(Notification notification)
     {
         bool enabledState = true;
-        posX = ((float)RuntimeServices.UnboxSingle(notification.userInfo));
+        posX = ((float)RuntimeServices.UnboxSingle(notification.data));
         if (posX == 0)
         {
             if (this.guiTexture.color.a > 0)
@@ -228,7 +228,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
     {
         // The latest carousel index. It is compared with count2 in Movement to get the slide
         // direction.
-        count1 = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+        count1 = ((int)RuntimeServices.UnboxInt32(notification.data));
     }
 
     public virtual void Movement()
@@ -337,7 +337,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
 
     public virtual void LockedA(Notification notification)
     {
-        truuth = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+        truuth = ((int)RuntimeServices.UnboxInt32(notification.data));
         // The unlock threshold for this track is a count of 13 or more.
         if (truuth >= 13)
         {
@@ -402,7 +402,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
         // until it is shown again.
         if (tURNFALSE && !lOCKED)
         {
-            wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+            wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.data));
             GUI2SetUp();
         }
     }
@@ -435,7 +435,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
 
     public virtual void BoughtTrack(Notification notification)
     {
-        pOOP = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+        pOOP = ((int)RuntimeServices.UnboxInt32(notification.data));
         // Only the payload 14 marks this track bought. The next GUI2SetUp re-reads the saved
         // settings and may override this.
         if (pOOP == 14)

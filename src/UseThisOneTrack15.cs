@@ -150,7 +150,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
         bool enabledState = true;
         // The payload must be a boxed float. A target of 0 fades out, a positive target shows and
         // slides, and a negative target is ignored.
-        posX = ((float)RuntimeServices.UnboxSingle(notification.userInfo));
+        posX = ((float)RuntimeServices.UnboxSingle(notification.data));
         if (posX == 0)
         {
             if (this.guiTexture.color.a > 0)
@@ -182,7 +182,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
     public virtual void MoveAheadTrackB15(Notification notification)
     {
         bool enabledState = true;
-        posX = ((float)RuntimeServices.UnboxSingle(notification.userInfo));
+        posX = ((float)RuntimeServices.UnboxSingle(notification.data));
         if (posX == 0)
         {
             if (this.guiTexture.color.a > 0)
@@ -210,7 +210,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
 
     public virtual void CountT(Notification notification)
     {
-        count1 = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+        count1 = ((int)RuntimeServices.UnboxInt32(notification.data));
     }
 
     public virtual void Movement()
@@ -309,7 +309,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
 
     public virtual void LockedA(Notification notification)
     {
-        truuth = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+        truuth = ((int)RuntimeServices.UnboxInt32(notification.data));
         // The unlock threshold here is 7, lower than the 13 used for track 14.
         if (truuth >= 7)
         {
@@ -371,7 +371,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
         // Selection changes are ignored while the button is hidden, sliding or locked.
         if (tURNFALSE && !lOCKED)
         {
-            wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+            wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.data));
             GUI2SetUp();
         }
     }
@@ -403,7 +403,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
 
     public virtual void BoughtTrack(Notification notification)
     {
-        pOOP = ((int)RuntimeServices.UnboxInt32(notification.userInfo));
+        pOOP = ((int)RuntimeServices.UnboxInt32(notification.data));
         // Only the payload 15 sets the bought flag. GUI2SetUp later re-reads the saved settings.
         if (pOOP == 15)
             sTART = true;

@@ -160,7 +160,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 	public virtual void MoveBackTrackB18(Notification notification)
 	{
 		bool isOn = true;
-		targetX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(notification.gr);
+		targetX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(notification.data);
 		// The fade-out is skipped when alpha is already 0, so a hidden button is not faded again.
 		if (targetX == 0)
 		{
@@ -197,7 +197,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 	public virtual void MoveAheadTrackB18(Notification notification)
 	{
 		bool isOn = true;
-		targetX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(notification.gr);
+		targetX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(notification.data);
 		if (targetX == 0)
 		{
 			if (!(((UnityEngine.Component)this).guiTexture.color.a <= 0.0f))
@@ -227,7 +227,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 
 	public virtual void CountT(Notification notification)
 	{
-		trackCount = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.gr);
+		trackCount = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.data);
 	}
 
 	/// <summary>
@@ -340,7 +340,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 
 	public virtual void LockedA(Notification notification)
 	{
-		unlockedTracks = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.gr);
+		unlockedTracks = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.data);
 		// Track 18 needs at least 17 unlocked tracks.
 		if (unlockedTracks >= 17)
 		{
@@ -410,7 +410,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 		// selectedTrack can lag until the next one.
 		if (active && !locked)
 		{
-			selectedTrack = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.gr);
+			selectedTrack = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.data);
 			GUI2SetUp();
 		}
 	}
@@ -460,7 +460,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void BoughtTrack(Notification notification)
 	{
-		boughtTrack = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.gr);
+		boughtTrack = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.data);
 		if (boughtTrack == 1 * 18)
 		{
 			bought = true;

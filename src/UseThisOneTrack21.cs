@@ -185,7 +185,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 		bool on = true;
 		// The payload is both the signal and the target. 0 hides the button, and a positive value
 		// shows it and becomes the x that Movement slides to. Negative values do nothing.
-		_velocity = RuntimeServices.UnboxSingle(gr.gr);
+		_velocity = RuntimeServices.UnboxSingle(gr.data);
 		if (_velocity == 0f)
 		{
 			if (!(guiTexture.color.a <= 0f))
@@ -219,7 +219,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 	{
 		bool on = true;
 		// Same handling as MoveBackTrackB21. The two notifications differ only in who sends them.
-		_velocity = RuntimeServices.UnboxSingle(a.gr);
+		_velocity = RuntimeServices.UnboxSingle(a.data);
 		if (_velocity == 0f)
 		{
 			if (!(guiTexture.color.a <= 0f))
@@ -251,7 +251,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 	{
 		// Page index from the pager. Its sign relative to _curP picks the slide direction in
 		// Movement.
-		_nextP = RuntimeServices.UnboxInt32(a.gr);
+		_nextP = RuntimeServices.UnboxInt32(a.data);
 	}
 
 	/// <summary>
@@ -369,7 +369,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 
 	public virtual void LockedA(Notification a)
 	{
-		_unlock = RuntimeServices.UnboxInt32(a.gr);
+		_unlock = RuntimeServices.UnboxInt32(a.data);
 		// Unlocked when the unlock count is 20 or more. Otherwise it shows the locked art (tex7).
 		if (_unlock >= 20)
 		{
@@ -434,7 +434,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 		{
 			// Only an idle, unlocked button takes the new selection. A button that is moving or
 			// hidden keeps its old _texSelc.
-			_texSelc = RuntimeServices.UnboxInt32(a.gr);
+			_texSelc = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}
@@ -481,7 +481,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 
 	public virtual void BoughtTrack(Notification a)
 	{
-		_boughtTrack = RuntimeServices.UnboxInt32(a.gr);
+		_boughtTrack = RuntimeServices.UnboxInt32(a.data);
 		if (_boughtTrack == 21)
 		{
 			_purchased = true;

@@ -175,7 +175,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 		bool on = true;
 		// A payload of 0 fades out, a positive payload fades in and sets the slide target x, and a
 		// negative payload does nothing.
-		_velocity = RuntimeServices.UnboxSingle(gr.gr);
+		_velocity = RuntimeServices.UnboxSingle(gr.data);
 		if (_velocity == 0f)
 		{
 			if (!(guiTexture.color.a <= 0f))
@@ -208,7 +208,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 	public virtual void MoveAheadTrackB22(Notification gr)
 	{
 		bool on = true;
-		_velocity = RuntimeServices.UnboxSingle(gr.gr);
+		_velocity = RuntimeServices.UnboxSingle(gr.data);
 		if (_velocity == 0f)
 		{
 			if (!(guiTexture.color.a <= 0f))
@@ -238,7 +238,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 
 	public virtual void CountT(Notification a)
 	{
-		_nextP = RuntimeServices.UnboxInt32(a.gr);
+		_nextP = RuntimeServices.UnboxInt32(a.data);
 	}
 
 	public virtual void Movement()
@@ -348,7 +348,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 
 	public virtual void LockedA(Notification gr)
 	{
-		_unlock = RuntimeServices.UnboxInt32(gr.gr);
+		_unlock = RuntimeServices.UnboxInt32(gr.data);
 		// An unlock count of 21 or more opens this track. Anything lower re-locks it with tex7.
 		if (_unlock >= 21)
 		{
@@ -412,7 +412,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 	{
 		if (_track && !_lck)
 		{
-			_texSelc = RuntimeServices.UnboxInt32(a.gr);
+			_texSelc = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}
@@ -454,7 +454,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 
 	public virtual void BoughtTrack(Notification gr)
 	{
-		_boughtTrack = RuntimeServices.UnboxInt32(gr.gr);
+		_boughtTrack = RuntimeServices.UnboxInt32(gr.data);
 		// Only a payload of 22 changes state, and it can set bought but never clear it.
 		if (_boughtTrack == 22)
 		{

@@ -191,7 +191,7 @@ public class UseThisOneTrack29 : MonoBehaviour
     public virtual void MoveBackTrackB29(Notification notification)
     {
         var isEnabled = true;
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         // A target X of exactly 0 means "leave the screen": it fades out instead of sliding.
         if(targetX == 0)
         {
@@ -225,7 +225,7 @@ public class UseThisOneTrack29 : MonoBehaviour
     public virtual void MoveAheadTrackB29(Notification notification)
     {
         var isEnabled = true;
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if(targetX == 0)
         {
         if(GetComponent<GUITexture>().color.a > 0)
@@ -255,7 +255,7 @@ public class UseThisOneTrack29 : MonoBehaviour
 
     public virtual void CountT(Notification notification)
     {
-        trackCount = RuntimeServices.UnboxInt32(notification.gr);
+        trackCount = RuntimeServices.UnboxInt32(notification.data);
     }
 
     /// <summary>
@@ -365,7 +365,7 @@ public class UseThisOneTrack29 : MonoBehaviour
 
     public virtual void LockedA(Notification a)
     {
-        unlockedTrack = RuntimeServices.UnboxInt32(a.gr);
+        unlockedTrack = RuntimeServices.UnboxInt32(a.data);
         // Track 29 unlocks once the reported unlocked track is 28 or higher, so each track needs
         // the one before it.
         if(unlockedTrack >= 28)
@@ -432,7 +432,7 @@ public class UseThisOneTrack29 : MonoBehaviour
     {
         if(canPress && !locked)
         {
-        selectedTrack = RuntimeServices.UnboxInt32(a.gr);
+        selectedTrack = RuntimeServices.UnboxInt32(a.data);
         GUI2SetUp();
         }
     }
@@ -482,7 +482,7 @@ public class UseThisOneTrack29 : MonoBehaviour
     /// </summary>
     public virtual void BoughtTrack(Notification notification)
     {
-        boughtTrack = RuntimeServices.UnboxInt32(notification.gr);
+        boughtTrack = RuntimeServices.UnboxInt32(notification.data);
         if(boughtTrack == 29)
         {
         bought = true;

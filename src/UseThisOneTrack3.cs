@@ -193,7 +193,7 @@ public class UseThisOneTrack3 : MonoBehaviour
     public virtual void MoveBackTrackB3(Notification notification)
     {
         var isEnabled = true;
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         // A target X of 0 hides the button; any positive value brings it back and starts the slide
         // after the fade-in.
         if(targetX == 0)
@@ -228,7 +228,7 @@ public class UseThisOneTrack3 : MonoBehaviour
     public virtual void MoveAheadTrackB3(Notification notification)
     {
         var isEnabled = true;
-        targetX = RuntimeServices.UnboxSingle(notification.gr);
+        targetX = RuntimeServices.UnboxSingle(notification.data);
         if(targetX == 0)
         {
         if(GetComponent<GUITexture>().color.a > 0)
@@ -258,7 +258,7 @@ public class UseThisOneTrack3 : MonoBehaviour
 
     public virtual void CountT(Notification notification)
     {
-        trackCount = RuntimeServices.UnboxInt32(notification.gr);
+        trackCount = RuntimeServices.UnboxInt32(notification.data);
     }
 
     /// <summary>
@@ -343,7 +343,7 @@ public class UseThisOneTrack3 : MonoBehaviour
 
     public virtual void LockedA(Notification a)
     {
-        unlockedTrack = RuntimeServices.UnboxInt32(a.gr);
+        unlockedTrack = RuntimeServices.UnboxInt32(a.data);
         // Requires the previous track to be unlocked: a reported value of 2 or higher unlocks
         // track 3.
         if(unlockedTrack >= 2)
@@ -413,7 +413,7 @@ public class UseThisOneTrack3 : MonoBehaviour
         // selected artwork can lag until GUI2SetUp runs again.
         if(canPress && !locked)
         {
-        selectedTrack = RuntimeServices.UnboxInt32(a.gr);
+        selectedTrack = RuntimeServices.UnboxInt32(a.data);
         GUI2SetUp();
         }
     }
@@ -463,7 +463,7 @@ public class UseThisOneTrack3 : MonoBehaviour
 
     public virtual void BoughtTrack(Notification a)
     {
-        boughtTrack = RuntimeServices.UnboxInt32(a.gr);
+        boughtTrack = RuntimeServices.UnboxInt32(a.data);
         if(boughtTrack == 3)
         {
         bought = true;

@@ -137,7 +137,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 	public virtual void MoveBackTrackB30(Notification notification){
 		bool enabledTrue = true;
 		
-		moveFromPos = Convert.ToSingle(notification.Data);
+		moveFromPos = Convert.ToSingle(notification.data);
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
@@ -165,7 +165,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 	
 	public virtual void MoveAheadTrackB30 (Notification notification){
 		bool enabledTrue = true;
-		moveFromPos = Convert.ToSingle(notification.Data);
+		moveFromPos = Convert.ToSingle(notification.data);
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
@@ -193,7 +193,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 	}
 	
 	
-	public virtual void CountT( Notification notification ) {countTiming = Convert.ToInt32(notification.Data);}
+	public virtual void CountT( Notification notification ) {countTiming = Convert.ToInt32(notification.data);}
 	
 	
 	/// <summary>
@@ -298,7 +298,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 	/// texture and refuses touches.
 	/// </summary>
 	public virtual void LockedA (Notification notification){
-		loadTrack = Convert.ToInt32(notification.Data);
+		loadTrack = Convert.ToInt32(notification.data);
 		if (loadTrack >= 29) {
 			lockTouch = false;
 			GUI2SetUp();
@@ -355,7 +355,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 	/// </summary>
 	public virtual void GUI2SetTrack (Notification notification){
 		if (thisOne && !lockTouch) {
-			nowPlaying = Convert.ToInt32(notification.Data);
+			nowPlaying = Convert.ToInt32(notification.data);
 			GUI2SetUp();
 		}
 	}
@@ -392,7 +392,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 	/// Only a purchase notice for track 30 marks this button bought. It is never cleared here.
 	/// </summary>
 	public virtual void BoughtTrack(Notification notification){
-		boughtTrack = Convert.ToInt32(notification.Data);
+		boughtTrack = Convert.ToInt32(notification.data);
 		if(boughtTrack == 30) {nowBought = true;}
 	}
 	

@@ -146,7 +146,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 	public virtual void MoveBackTrackB31(Notification notification){
 		bool enabledTrue = true;
 		
-		moveFromPos = Convert.ToSingle(notification.Data);
+		moveFromPos = Convert.ToSingle(notification.data);
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
@@ -179,7 +179,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 	
 	public virtual void MoveAheadTrackB31 (Notification notification){
 		bool enabledTrue = true;
-		moveFromPos = Convert.ToSingle(notification.Data);
+		moveFromPos = Convert.ToSingle(notification.data);
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
@@ -212,7 +212,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 	/// <summary>
 	/// countTiming is compared with upToDate in Movement to choose the slide direction.
 	/// </summary>
-	public virtual void CountT( Notification notification ) {countTiming = Convert.ToInt32(notification.Data);}
+	public virtual void CountT( Notification notification ) {countTiming = Convert.ToInt32(notification.data);}
 	
 	
 	/// <summary>
@@ -334,7 +334,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 	}
 	
 	public virtual void LockedA (Notification notification){
-		loadTrack = Convert.ToInt32(notification.Data);
+		loadTrack = Convert.ToInt32(notification.data);
 		if (loadTrack >= 29) {
 			lockTouch = false;
 			GUI2SetUp();
@@ -389,7 +389,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 	/// </summary>
 	public virtual void GUI2SetTrack (Notification notification){
 		if (thisOne && !lockTouch) {
-			nowPlaying = Convert.ToInt32(notification.Data);
+			nowPlaying = Convert.ToInt32(notification.data);
 			GUI2SetUp();
 		}
 	}
@@ -418,7 +418,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 	
 	
 	public virtual void BoughtTrack(Notification notification){
-		boughtTrack = Convert.ToInt32(notification.Data);
+		boughtTrack = Convert.ToInt32(notification.data);
 		if(boughtTrack == 30) {nowBought = true;}
 	}
 	

@@ -206,7 +206,7 @@ public class UseThisOneTrack4 : MonoBehaviour
 	public virtual void MoveBackTrackB4(Notification notification)
 	{
 		bool flag = true;
-		targetX = RuntimeServices.UnboxSingle(notification.info);
+		targetX = RuntimeServices.UnboxSingle(notification.data);
 		if (targetX == 0f)
 		{
 			if (base.guiTexture.color.a > 0f)
@@ -239,7 +239,7 @@ public class UseThisOneTrack4 : MonoBehaviour
 	public virtual void MoveAheadTrackB4(Notification a)
 	{
 		bool flag = true;
-		targetX = RuntimeServices.UnboxSingle(a.info);
+		targetX = RuntimeServices.UnboxSingle(a.data);
 		if (targetX == 0f)
 		{
 			if (base.guiTexture.color.a > 0f)
@@ -273,7 +273,7 @@ public class UseThisOneTrack4 : MonoBehaviour
 	/// </summary>
 	public virtual void CountT(Notification a)
 	{
-		targetIndex = RuntimeServices.UnboxInt32(a.info);
+		targetIndex = RuntimeServices.UnboxInt32(a.data);
 	}
 
 	/// <summary>
@@ -382,7 +382,7 @@ public class UseThisOneTrack4 : MonoBehaviour
 
 	public virtual void LockedA(Notification a)
 	{
-		unlockedCount = RuntimeServices.UnboxInt32(a.info);
+		unlockedCount = RuntimeServices.UnboxInt32(a.data);
 		// Unlocks once the posted count reaches 3; the info must be a boxed int.
 		if (unlockedCount >= 3)
 		{
@@ -459,7 +459,7 @@ public class UseThisOneTrack4 : MonoBehaviour
 	{
 		if (interactive && !isLocked)
 		{
-			selectedTrack = RuntimeServices.UnboxInt32(a.info);
+			selectedTrack = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}
@@ -507,7 +507,7 @@ public class UseThisOneTrack4 : MonoBehaviour
 	/// </summary>
 	public virtual void BoughtTrack(Notification a)
 	{
-		boughtTrackNumber = RuntimeServices.UnboxInt32(a.info);
+		boughtTrackNumber = RuntimeServices.UnboxInt32(a.data);
 		if (boughtTrackNumber == 4)
 		{
 			isBought = true;

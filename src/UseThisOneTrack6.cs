@@ -194,7 +194,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 	public virtual void MoveBackTrackB6(Notification notification)
 	{
 		bool flag = true;
-		targetX = RuntimeServices.UnboxSingle(notification.info);
+		targetX = RuntimeServices.UnboxSingle(notification.data);
 		if (targetX == 0f)
 		{
 			if (base.guiTexture.color.a > 0f)
@@ -225,7 +225,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 	public virtual void MoveAheadTrackB6(Notification a)
 	{
 		bool flag = true;
-		targetX = RuntimeServices.UnboxSingle(a.info);
+		targetX = RuntimeServices.UnboxSingle(a.data);
 		if (targetX == 0f)
 		{
 			if (base.guiTexture.color.a > 0f)
@@ -258,7 +258,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 	/// </summary>
 	public virtual void CountT(Notification a)
 	{
-		targetIndex = RuntimeServices.UnboxInt32(a.info);
+		targetIndex = RuntimeServices.UnboxInt32(a.data);
 	}
 
 	/// <summary>
@@ -364,7 +364,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 
 	public virtual void LockedA(Notification a)
 	{
-		unlockedCount = RuntimeServices.UnboxInt32(a.info);
+		unlockedCount = RuntimeServices.UnboxInt32(a.data);
 		// Needs a posted count of at least 5, against 3 for track 4.
 		if (unlockedCount >= 5)
 		{
@@ -435,7 +435,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 	{
 		if (interactive && !isLocked)
 		{
-			selectedTrack = RuntimeServices.UnboxInt32(a.info);
+			selectedTrack = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}
@@ -481,7 +481,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 	/// </summary>
 	public virtual void BoughtTrack(Notification a)
 	{
-		boughtTrackNumber = RuntimeServices.UnboxInt32(a.info);
+		boughtTrackNumber = RuntimeServices.UnboxInt32(a.data);
 		if (boughtTrackNumber == 6)
 		{
 			isBought = true;

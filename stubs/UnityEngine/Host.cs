@@ -1,0 +1,318 @@
+// The host's side of the engine stand-in: the scene's objects, the frame loop (life cycle,
+// physics, invokes, coroutines, OnGUI, end-of-frame destroys and scene loads) and what the player
+// and the tests use to drive it (touches, tilt, screen size, network state, trigger and collision
+// events, what was drawn, the scene loaded, the addresses opened, a reset between tests).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class Host
+	{
+		/// <summary>The real time one frame stands for (the frame rate is fixed).</summary>
+		public const float FrameStep = 0.02f;
+
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<Object> destroyQueue = new List<Object>();
+		internal static readonly List<Invocation> invokes = new List<Invocation>();
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<Touch> nextTouches = new List<Touch>();
+		internal static System.Random random = new System.Random(1);
+		internal static string pendingLevel;
+		internal static int frameCount;
+		static float fixedTime;
+		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+
+		internal sealed class Invocation
+		{
+			internal MonoBehaviour owner;
+			internal string method;
+			internal float next;
+			internal float rate;
+		}
+
+		/// <summary>The scene last loaded by Application.LoadLevel.</summary>
+		public static string Scene { get; private set; }
+		/// <summary>Addresses opened by Application.OpenURL, in order.</summary>
+		public static readonly List<string> OpenedUrls = new List<string>();
+		/// <summary>Debug.Log lines and engine errors, in order.</summary>
+		public static readonly List<string> Log = new List<string>();
+		/// <summary>Engine errors only: missing receivers and exceptions thrown by scripts.</summary>
+		public static readonly List<string> Errors = new List<string>();
+		/// <summary>What OnGUI drew in the last frame: "Box: text" or "Button: text", with its rectangle.</summary>
+		public static readonly List<KeyValuePair<string, Rect>> Drawn = new List<KeyValuePair<string, Rect>>();
+		/// <summary>Told each scene change, address opened and log line as they come.</summary>
+		public static Action<string> Output;
+		/// <summary>Where PlayerPrefs.Save writes; null keeps them in memory only.</summary>
+		public static string PrefsFile { get; private set; }
+
+		/// <summary>A clean world: no objects, no prefs, time at zero, default screen.</summary>
+		public static void Reset()
+		{
+			foreach (GameObject go in objects.ToArray()) Remove(go);
+			objects.Clear(); destroyQueue.Clear(); invokes.Clear(); coroutines.Clear(); nextTouches.Clear();
+			OpenedUrls.Clear(); Log.Clear(); Errors.Clear(); Drawn.Clear();
+			PlayerPrefs.values.Clear();
+			random = new System.Random(1);
+			pendingLevel = null; Scene = null; Output = null; PrefsFile = null;
+			frameCount = 0; fixedTime = 0;
+			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.fixedDeltaTime = 0.02f;
+			Screen.width = 1024; Screen.height = 768;
+			Input.touches = new Touch[0]; Input.acceleration = Vector3.zero;
+			Application.internetReachability = default(NetworkReachability);
+			QualitySettings.level = 0;
+			StoreKitGUIManagerEldaza.approvePurchases = false;
+			PlayGameServices.calls.Clear(); PlayGameServices.scores.Clear(); PlayGameServices.achievements.Clear();
+		}
+
+		/// <summary>PlayerPrefs are read from that file now and written to it on each Save.</summary>
+		public static void UsePrefsFile(string path)
+		{
+			PrefsFile = path;
+			if (File.Exists(path)) PlayerPrefs.Load(path);
+		}
+
+		/// <summary>
+		/// The scene's name, each enabled GUIText's text, each enabled GUITexture's texture and
+		/// pixel inset, what OnGUI drew, and the PlayerPrefs.
+		/// </summary>
+		public static List<string> Describe()
+		{
+			List<string> lines = new List<string> { "scene: " + Scene };
+			foreach (GameObject go in objects)
+				foreach (Component c in go.components)
+				{
+					GUIText label = c as GUIText;
+					GUITexture image = c as GUITexture;
+					if (label != null && label.enabled) lines.Add("text " + go.objectName + ": " + label.text);
+					if (image != null && image.enabled) lines.Add("texture " + go.objectName + ": " + (Object.IsNull(image.texture) ? "none" : image.texture.objectName) + " " + image.pixelInset);
+				}
+			foreach (KeyValuePair<string, Rect> d in Drawn) lines.Add("gui " + d.Key.Replace("\n", " ") + " " + d.Value);
+			List<string> keys = new List<string>(PlayerPrefs.values.Keys);
+			keys.Sort(StringComparer.Ordinal);
+			foreach (string key in keys) lines.Add("pref " + key + " = " + Convert.ToString(PlayerPrefs.values[key], System.Globalization.CultureInfo.InvariantCulture));
+			return lines;
+		}
+
+		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
+
+		/// <summary>One touch in the next frame, in screen pixels from the bottom left.</summary>
+		public static void Touch(float x, float y, TouchPhase phase) { nextTouches.Add(new Touch(new Vector2(x, y), phase)); }
+
+		/// <summary>The device's sideways tilt (Input.acceleration.x).</summary>
+		public static void Tilt(float x) { Input.acceleration = new Vector3(x, 0, 0); }
+
+		public static void SetOnline(bool online)
+		{
+			Application.internetReachability = online ? NetworkReachability.ReachableViaLocalAreaNetwork : default(NetworkReachability);
+		}
+
+		public static void SetTag(GameObject go, string tag) { go.tagValue = tag; }
+
+		/// <summary>A trigger entered (or left) on that object's scripts.</summary>
+		public static void Enter(GameObject go) { Broadcast(go, "OnTriggerEnter", null); }
+
+		public static void Exit(GameObject go) { Broadcast(go, "OnTriggerExit", null); }
+
+		/// <summary>A collision of that object with one tagged <paramref name="tag"/>.</summary>
+		public static void Hit(GameObject go, string tag)
+		{
+			GameObject other = new GameObject(tag);
+			other.tagValue = tag;
+			Broadcast(go, "OnCollisionEnter", new Collision(other, go.transform.forward * -1, Vector3.zero));
+			Object.Destroy(other);
+		}
+
+		public static bool Playing(AudioSource source) { return source.playing; }
+
+		/// <summary>A blank texture or clip standing in for missing art.</summary>
+		public static Object Placeholder(Type type, string name)
+		{
+			Object o = (Object)Activator.CreateInstance(type, true);
+			o.objectName = name;
+			return o;
+		}
+
+		/// <summary>Runs frames for that much real time.</summary>
+		public static void Wait(float seconds)
+		{
+			for (float t = 0; t < seconds - 1e-4f; t += FrameStep) Frame();
+		}
+
+		/// <summary>One frame: start new scripts, physics, Update, invokes and coroutines, LateUpdate, OnGUI, then the end of the frame.</summary>
+		public static void Frame()
+		{
+			frameCount++;
+			Input.touches = nextTouches.ToArray();
+			nextTouches.Clear();
+			Time.deltaTime = FrameStep * Time.timeScale;
+			Time.time += Time.deltaTime;
+
+			List<MonoBehaviour> fresh = Scripts(b => !b.awoken);
+			foreach (MonoBehaviour b in fresh) b.awoken = true;
+			Call(fresh, "Awake");
+			Call(fresh, "Main");
+			List<MonoBehaviour> starting = Scripts(b => b.awoken && !b.started && b.enabled);
+			foreach (MonoBehaviour b in starting) b.started = true;
+			Call(starting, "Start");
+
+			float frameDelta = Time.deltaTime;
+			fixedTime += frameDelta;
+			while (fixedTime >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0)
+			{
+				fixedTime -= Time.fixedDeltaTime;
+				Time.deltaTime = Time.fixedDeltaTime;
+				Call(Running(), "FixedUpdate");
+				foreach (GameObject go in objects.ToArray())
+				{
+					Rigidbody body = go.Find(typeof(Rigidbody)) as Rigidbody;
+					if (body != null) body.Step(Time.fixedDeltaTime);
+				}
+			}
+			Time.deltaTime = frameDelta;
+
+			Call(Running(), "Update");
+			foreach (Invocation i in invokes.ToArray())
+			{
+				if (Object.IsNull(i.owner)) { invokes.Remove(i); continue; }
+				if (Time.time < i.next) continue;
+				if (i.rate > 0) i.next += i.rate; else invokes.Remove(i);
+				MethodInfo m = Method(i.owner.GetType(), i.method, null);
+				if (m != null) i.owner.Call(m, null);
+			}
+			foreach (Coroutine c in coroutines.ToArray())
+			{
+				if (Object.IsNull(c.owner)) { c.done = true; coroutines.Remove(c); continue; }
+				if (c.done || frameCount < c.resumeFrame || Time.time < c.resumeAt || (c.waitFor != null && !c.waitFor.done)) continue;
+				if (!Step(c)) coroutines.Remove(c);
+			}
+			Call(Running(), "LateUpdate");
+			Drawn.Clear();
+			Call(Running(), "OnGUI");
+			EndOfFrame();
+		}
+
+		static void EndOfFrame()
+		{
+			foreach (Object o in destroyQueue.ToArray()) Remove(o);
+			destroyQueue.Clear();
+			if (pendingLevel == null) return;
+			foreach (GameObject go in objects.ToArray()) Remove(go);
+			Scene = pendingLevel;
+			pendingLevel = null;
+			Say("scene: " + Scene);
+		}
+
+		static void Remove(Object o)
+		{
+			if (o.destroyed) return;
+			Component c = o as Component;
+			if (c != null)
+			{
+				if (c is Transform) { Remove(c.owner); return; }
+				c.destroyed = true;
+				c.owner.components.Remove(c);
+				return;
+			}
+			GameObject go = o as GameObject;
+			if (go == null) { o.destroyed = true; return; }
+			foreach (Transform child in go.transform.children.ToArray()) Remove(child.owner);
+			go.destroyed = true;
+			foreach (Component part in go.components) part.destroyed = true;
+			Transform parent = go.transform.parent;
+			if ((object)parent != null) parent.children.Remove(go.transform);
+			objects.Remove(go);
+		}
+
+		/// <summary>Advances a coroutine to its next yield; false when it has ended.</summary>
+		internal static bool Step(Coroutine c)
+		{
+			try
+			{
+				if (!c.routine.MoveNext()) { c.done = true; return false; }
+			}
+			catch (Exception e)
+			{
+				LogError(e.GetType().Name + ": " + e.Message + " in a coroutine of " + c.owner.GetType().Name);
+				c.done = true;
+				return false;
+			}
+			object current = c.routine.Current;
+			WaitForSeconds wait = current as WaitForSeconds;
+			c.resumeFrame = frameCount + 1;
+			c.resumeAt = wait != null ? Time.time + wait.seconds : 0;
+			c.waitFor = current as Coroutine;
+			return true;
+		}
+
+		/// <summary>The method a message of that name reaches: with one parameter when a value is sent and one takes it, else with none.</summary>
+		internal static MethodInfo Method(Type type, string name, object value)
+		{
+			string key = type.FullName + ":" + name + ":" + (value == null ? "" : value.GetType().FullName);
+			MethodInfo found;
+			if (methods.TryGetValue(key, out found)) return found;
+			MethodInfo none = null, one = null;
+			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (m.Name != name) continue;
+					ParameterInfo[] ps = m.GetParameters();
+					if (ps.Length == 0 && none == null) none = m;
+					else if (ps.Length == 1 && one == null && (value == null || ps[0].ParameterType.IsInstanceOfType(value))) one = m;
+				}
+			found = value != null ? one ?? none : none ?? one;
+			methods[key] = found;
+			return found;
+		}
+
+		static void Broadcast(GameObject go, string message, object argument)
+		{
+			foreach (Component c in go.components.ToArray())
+			{
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb == null) continue;
+				MethodInfo m = Method(mb.GetType(), message, argument);
+				if (m != null) mb.Call(m, argument);
+			}
+		}
+
+		static List<MonoBehaviour> Scripts(Predicate<MonoBehaviour> which)
+		{
+			List<MonoBehaviour> found = new List<MonoBehaviour>();
+			foreach (GameObject go in objects.ToArray())
+				foreach (Component c in go.components.ToArray())
+				{
+					MonoBehaviour mb = c as MonoBehaviour;
+					if (mb != null && !mb.destroyed && which(mb)) found.Add(mb);
+				}
+			return found;
+		}
+
+		static List<MonoBehaviour> Running() { return Scripts(b => b.started && b.enabled); }
+
+		static void Call(List<MonoBehaviour> scripts, string message)
+		{
+			foreach (MonoBehaviour b in scripts)
+			{
+				if (b.destroyed || (message != "Awake" && message != "Main" && message != "Start" && !b.enabled)) continue;
+				MethodInfo m = Method(b.GetType(), message, null);
+				if (m != null && m.GetParameters().Length == 0) b.Call(m, null);
+			}
+		}
+
+		internal static void Say(string line)
+		{
+			if (Output != null) Output(line);
+		}
+
+		internal static void LogError(string message)
+		{
+			Errors.Add(message);
+			Log.Add(message);
+			Say("error: " + message);
+		}
+	}
+}
