@@ -4,7 +4,6 @@
 // scene's objects in by hand. PlayerPrefs last in PlayerPrefs.txt in the working folder.
 using System;
 using System.Globalization;
-using System.Reflection;
 using UnityEngine;
 
 static class Program
@@ -66,18 +65,14 @@ static class Program
 		return go;
 	}
 
-	/// <summary>A GameObject with those scripts; each empty public Texture, Texture2D or AudioClip field gets a blank placeholder named after it.</summary>
 	static void Add(string name, string[] scripts)
 	{
-		GameObject go = new GameObject(name);
-		foreach (string script in scripts)
+		Type[] types = new Type[scripts.Length];
+		for (int i = 0; i < scripts.Length; i++)
 		{
-			Type type = typeof(FirstLoadingLevel).Assembly.GetType(script) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + script) ?? typeof(GameObject).Assembly.GetType(script);
-			if (type == null) throw new ArgumentException("no script " + script);
-			Component c = go.AddComponent(type);
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
-				if ((f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D) || f.FieldType == typeof(AudioClip)) && f.GetValue(c) == null)
-					f.SetValue(c, Host.Placeholder(f.FieldType == typeof(Texture) ? typeof(Texture2D) : f.FieldType, f.Name));
+			types[i] = typeof(FirstLoadingLevel).Assembly.GetType(scripts[i]) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + scripts[i]) ?? typeof(GameObject).Assembly.GetType(scripts[i]);
+			if (types[i] == null) throw new ArgumentException("no script " + scripts[i]);
 		}
+		Host.Add(name, types);
 	}
 }

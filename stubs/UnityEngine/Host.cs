@@ -128,12 +128,26 @@ namespace UnityEngine
 
 		public static bool Playing(AudioSource source) { return source.playing; }
 
-		/// <summary>A blank texture or clip standing in for missing art.</summary>
-		public static Object Placeholder(Type type, string name)
+		/// <summary>
+		/// A GameObject with those scripts in the current scene, as a scene file would hold it:
+		/// each empty public Texture, Texture2D or AudioClip field gets a blank placeholder named
+		/// after the field, standing in for the missing art.
+		/// </summary>
+		public static GameObject Add(string name, params Type[] scripts)
 		{
-			Object o = (Object)Activator.CreateInstance(type, true);
-			o.objectName = name;
-			return o;
+			GameObject go = new GameObject(name);
+			foreach (Type type in scripts)
+			{
+				Component c = go.AddComponent(type);
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+					if ((f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D) || f.FieldType == typeof(AudioClip)) && f.GetValue(c) == null)
+					{
+						Object art = f.FieldType == typeof(AudioClip) ? (Object)new AudioClip() : new Texture2D();
+						art.objectName = f.Name;
+						f.SetValue(c, art);
+					}
+			}
+			return go;
 		}
 
 		/// <summary>Runs frames for that much real time.</summary>

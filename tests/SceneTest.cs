@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a clean world (no objects, no prefs, time at zero, a 1024x768 screen)
+/// and builds the objects a scene would hold.
+/// </summary>
+public abstract class SceneTest
+{
+	protected SceneTest()
+	{
+		Host.Reset();
+	}
+
+	protected static T Add<T>(string name, params Type[] alongside) where T : Component
+	{
+		Type[] scripts = new Type[alongside.Length + 1];
+		alongside.CopyTo(scripts, 0);
+		scripts[alongside.Length] = typeof(T);
+		return Host.Add(name, scripts).transform.GetComponent<T>();
+	}
+
+	/// <summary>A finger put down on the middle of the button and lifted there, a frame each.</summary>
+	protected static void Tap(GUITexture button)
+	{
+		Rect r = button.pixelInset;
+		Touch(r.x + r.width / 2, r.y + r.height / 2);
+	}
+
+	protected static void Touch(float x, float y)
+	{
+		Host.Touch(x, y, TouchPhase.Began);
+		Host.Frame();
+		Host.Touch(x, y, TouchPhase.Ended);
+		Host.Frame();
+	}
+
+	/// <summary>Presses the GUI button of that caption that OnGUI drew in the last frame.</summary>
+	protected static void Press(string caption)
+	{
+		Rect r = Drawn("Button: " + caption);
+		Touch(r.x + r.width / 2, Screen.height - (r.y + r.height / 2));
+	}
+
+	protected static Rect Drawn(string what)
+	{
+		foreach (var d in Host.Drawn)
+			if (d.Key == what) return d.Value;
+		throw new Xunit.Sdk.XunitException(what + " was not drawn; drawn: " + string.Join(", ", Host.Drawn));
+	}
+
+	protected static void Post(string name, object data = null)
+	{
+		NotificationCenter.DefaultCenter().PostNotification(null, name, data);
+	}
+}
