@@ -81,7 +81,7 @@ namespace UnityEngine
 		/// </summary>
 		public static List<string> Describe()
 		{
-			List<string> lines = new List<string> { "scene: " + Scene };
+			List<string> lines = new List<string> { "current scene: " + Scene };
 			foreach (GameObject go in objects)
 				foreach (Component c in go.components)
 				{
