@@ -77,7 +77,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// The scene's name, each enabled GUIText's text, each enabled GUITexture's texture and
-		/// pixel inset, what OnGUI drew, and the PlayerPrefs.
+		/// pixel inset, what OnGUI drew, the PlayerPrefs, and what the leaderboard service was sent.
 		/// </summary>
 		public static List<string> Describe()
 		{
@@ -94,6 +94,7 @@ namespace UnityEngine
 			List<string> keys = new List<string>(PlayerPrefs.values.Keys);
 			keys.Sort(StringComparer.Ordinal);
 			foreach (string key in keys) lines.Add("pref " + key + " = " + Convert.ToString(PlayerPrefs.values[key], System.Globalization.CultureInfo.InvariantCulture));
+			foreach (string call in PlayGameServices.calls) lines.Add("service " + call);
 			return lines;
 		}
 
