@@ -52,6 +52,12 @@ public abstract class SceneTest
 		throw new Xunit.Sdk.XunitException(what + " was not drawn; drawn: " + string.Join(", ", Host.Drawn));
 	}
 
+	/// <summary>The store's object: the managers and the billing bridge, as the store scene holds them.</summary>
+	protected static GameObject Store()
+	{
+		return Host.Add("Store", typeof(Management), typeof(ManageTrack), typeof(ManageBike), typeof(ManageDriver), typeof(StoreKitGUIManagerEldaza));
+	}
+
 	protected static void Post(string name, object data = null)
 	{
 		NotificationCenter.DefaultCenter().PostNotification(null, name, data);
