@@ -594,7 +594,7 @@ public class ManageTrack : MonoBehaviour
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
 				// From track 11 onwards, the pressed track is saved before the purchase starts, so
 				// it is stored even if the scene changes during the purchase.
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 1, SendMessageOptions.RequireReceiver);
@@ -613,7 +613,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 1, SendMessageOptions.RequireReceiver);
@@ -632,7 +632,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 1, SendMessageOptions.RequireReceiver);
@@ -651,7 +651,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 1, SendMessageOptions.RequireReceiver);
@@ -670,7 +670,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 1, SendMessageOptions.RequireReceiver);
@@ -689,7 +689,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 2, SendMessageOptions.RequireReceiver);
@@ -708,7 +708,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 2, SendMessageOptions.RequireReceiver);
@@ -727,7 +727,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 2, SendMessageOptions.RequireReceiver);
@@ -746,7 +746,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 2, SendMessageOptions.RequireReceiver);
@@ -765,7 +765,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 2, SendMessageOptions.RequireReceiver);
@@ -784,7 +784,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 3, SendMessageOptions.RequireReceiver);
@@ -803,7 +803,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 3, SendMessageOptions.RequireReceiver);
@@ -822,7 +822,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 3, SendMessageOptions.RequireReceiver);
@@ -841,7 +841,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 3, SendMessageOptions.RequireReceiver);
@@ -860,7 +860,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 3, SendMessageOptions.RequireReceiver);
@@ -879,7 +879,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 4, SendMessageOptions.RequireReceiver);
@@ -898,7 +898,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 4, SendMessageOptions.RequireReceiver);
@@ -917,7 +917,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 4, SendMessageOptions.RequireReceiver);
@@ -936,7 +936,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 4, SendMessageOptions.RequireReceiver);
@@ -955,7 +955,7 @@ public class ManageTrack : MonoBehaviour
 			else
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "Loading");
-				PlayerPrefs.SetInt("tempTracknumber", buttonPressed);
+				PlayerPrefs.SetInt("tempTrackNumber", buttonPressed);
 				PlayerPrefs.Save();
 				this.gameObject.SendMessage("VCheck", SendMessageOptions.RequireReceiver);
 				this.gameObject.SendMessage("VPurchase", 4, SendMessageOptions.RequireReceiver);

@@ -310,8 +310,8 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
     public virtual void LockedA(Notification notification)
     {
         truuth = ((int)RuntimeServices.UnboxInt32(notification.data));
-        // The unlock threshold here is 7, lower than the 13 used for track 14.
-        if (truuth >= 7)
+        // Unlocks once the bought or chosen track reaches the previous one, 14.
+        if (truuth >= 14)
         {
             lOCKED = false;
             GUI2SetUp();
