@@ -58,6 +58,33 @@ public abstract class SceneTest
 		return Host.Add("Store", typeof(Management), typeof(ManageTrack), typeof(ManageBike), typeof(ManageDriver), typeof(StoreKitGUIManagerEldaza));
 	}
 
+	/// <summary>
+	/// A bike rig as a track scene holds it (NewBikes for bike 5, HarleyDavidson for bike 6): the
+	/// body with its Rigidbody, engine sound and controller, a centre of mass, and a front and a
+	/// rear wheel, each with a rendered child.
+	/// </summary>
+	protected static T Bike<T>() where T : MonoBehaviour
+	{
+		GameObject body = Host.Add(typeof(T) == typeof(NewBikeSc) ? "NewBikes" : "HarleyDavidson", typeof(Rigidbody), typeof(AudioSource), typeof(SoundController));
+		T controller = (T)body.AddComponent(typeof(T));
+		typeof(T).GetField("frontWheels").SetValue(controller, new[] { Part("FrontWheel", body.transform, new Vector3(0, 0.5f, 1)) });
+		typeof(T).GetField("rearWheels").SetValue(controller, new[] { Part("RearWheel", body.transform, new Vector3(0, 0.5f, -1)) });
+		typeof(T).GetField("centerOfMass").SetValue(controller, Part("CenterOfMass", body.transform, new Vector3(0, 0.3f, 0)));
+		return controller;
+	}
+
+	static Transform Part(string name, Transform parent, Vector3 at)
+	{
+		Transform part = new GameObject(name).transform;
+		part.parent = parent;
+		part.localPosition = at;
+		if (name.EndsWith("Wheel"))
+		{
+			Host.Add(name + "Rim", typeof(MeshRenderer)).transform.parent = part;
+		}
+		return part;
+	}
+
 	protected static void Post(string name, object data = null)
 	{
 		NotificationCenter.DefaultCenter().PostNotification(null, name, data);

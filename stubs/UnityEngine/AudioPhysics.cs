@@ -37,8 +37,11 @@ namespace UnityEngine
 		public bool isKinematic { get; set; }
 		public float mass { get; internal set; } = 1;
 
-		/// <summary>Changes the velocity by force / mass over one physics step.</summary>
-		public void AddForce(Vector3 force) { velocity = speed + force * (Time.fixedDeltaTime / mass); }
+		/// <summary>Changes the velocity by force / mass over one physics step; a kinematic body takes no force.</summary>
+		public void AddForce(Vector3 force)
+		{
+			if (!isKinematic) velocity = speed + force * (Time.fixedDeltaTime / mass);
+		}
 
 		/// <summary>Pushes the body away from the blast, fading to nothing at the radius; the push is lifted by upwardsModifier.</summary>
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
