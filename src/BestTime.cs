@@ -40,8 +40,8 @@ public class BestTime : MonoBehaviour
 
 	public virtual void Compare(Notification notification)
 	{
-		// notification.sender holds the boxed float time, not the posting object.
-		this.trackToCompare = RuntimeServices.UnboxSingle(notification.sender);
+		// notification.data holds the boxed float time.
+		this.trackToCompare = RuntimeServices.UnboxSingle(notification.data);
 		this.selectedTrack = PlayerPrefs.GetInt("TrackSelected");
 		this.trackKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.selectedTrack.ToString()), "BestTime");
 		this.guiText.enabled = true;

@@ -34,9 +34,9 @@ public class BestTimeBig : MonoBehaviour
 
 	public virtual void Compare(Notification notification)
 	{
-		// notification.sender holds the boxed float time; the lower of it and the stored time is
+		// notification.data holds the boxed float time; the lower of it and the stored time is
 		// shown.
-		this.trackToCompare = RuntimeServices.UnboxSingle(notification.sender);
+		this.trackToCompare = RuntimeServices.UnboxSingle(notification.data);
 		this.selectedTrack = PlayerPrefs.GetInt("TrackSelected");
 		this.trackKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.selectedTrack.ToString()), "BestTime");
 		this.guiText.enabled = true;

@@ -22,12 +22,13 @@ public class BestTimeTimer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// sender holds the boxed float finish time. It is shown using float ToString with no rounding.
+	/// data holds the finish time as the timer's text. It is shown using float ToString with no
+	/// rounding.
 	/// </summary>
 	public virtual void BTime(Notification notification)
 	{
 		this.guiText.enabled = true;
-		this.timeFinished = RuntimeServices.UnboxSingle(notification.sender);
+		this.timeFinished = RuntimeServices.UnboxSingle(notification.data);
 		this.timeString = this.timeFinished.ToString();
 		this.guiText.text = this.timeString;
 	}

@@ -7,7 +7,16 @@ public class FlagWorks : MonoBehaviour
 	private Cloth Flag;
 
 	/// <summary>
-	/// Flag is private and never assigned here, so this needs it set elsewhere.
+	/// Takes the cloth beside it and waits for the checkered flag.
+	/// </summary>
+	public virtual void  Start()
+	{
+		Flag = (Cloth)GetComponent(typeof(Cloth));
+		NotificationCenter.DefaultCenter().AddObserver(this, "FlagPlayGame");
+	}
+
+	/// <summary>
+	/// Posted by CheckeredFlag when the bike passes it.
 	/// </summary>
 	public virtual void  FlagPlayGame()
 	{

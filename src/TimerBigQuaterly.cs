@@ -73,9 +73,9 @@ public class TimerBigQuaterly : MonoBehaviour
 	public virtual void Compare (Notification n)
    {
        newTime = System.Convert.ToSingle (n.data); // Set new NEW LAP time
-       // Compares against bestTime, which QuarterlyDisplayTime overwrites with each checkpoint
-       // time, not only the stored best.
-       if ( newTime >= bestTime) {
+       // Reads the saved value, as TimerQuarterly does, so the comparison uses the stored best,
+       // not the last checkpoint time that QuarterlyDisplayTime leaves in bestTime.
+       if ( newTime >= PlayerPrefs.GetFloat (ttime)) {
             // if new lap is slower than current BestLap Don't saves.                
         } else {
 

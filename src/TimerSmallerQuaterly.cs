@@ -90,9 +90,9 @@ public class TimerSmallerQuaterly : MonoBehaviour
 		
 		CompareTime = (float)_notification.data;
 		
-		// QuarterlyBestTime holds the last split time by now, not the loaded best, so the lap is
-		// compared against that value.
-		if(QuarterlyBestTime > CompareTime)
+		// Reads the saved value, as TimerQuarterly does: QuarterlyBestTime holds the last split
+		// time by now, not the stored best.
+		if(PlayerPrefs.GetFloat(BestTimeKey) > CompareTime)
 		{
 			PlayerPrefs.SetFloat(BestTimeKey,CompareTime);
 			PlayerPrefs.Save();

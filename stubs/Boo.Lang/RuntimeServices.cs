@@ -7,10 +7,10 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		/// <summary>Any boxed number (or numeric text) as an int, as Boo converts it.</summary>
-		public static int UnboxInt32(object value) { return Convert.ToInt32(value, CultureInfo.InvariantCulture); }
+		/// <summary>Any boxed number (or numeric text, read as the game wrote it) as an int, as Boo converts it.</summary>
+		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
 
-		public static float UnboxSingle(object value) { return Convert.ToSingle(value, CultureInfo.InvariantCulture); }
+		public static float UnboxSingle(object value) { return Convert.ToSingle(value); }
 
 		public static string op_Addition(string left, string right) { return left + right; }
 
