@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -89,4 +90,25 @@ public abstract class SceneTest
 	{
 		NotificationCenter.DefaultCenter().PostNotification(null, name, data);
 	}
+}
+
+/// <summary>Hears the notifications that the track triggers post and no script of the game observes.</summary>
+public class Listener : MonoBehaviour
+{
+	public readonly List<string> heard = new List<string>();
+
+	public void Start()
+	{
+		foreach (string name in new[] { "LoopAlert", "JumpReady", "JumpDone", "EndOfRoad", "sendReset", "Explode" })
+		{
+			NotificationCenter.DefaultCenter().AddObserver(this, name);
+		}
+	}
+
+	public void LoopAlert() { heard.Add("LoopAlert"); }
+	public void JumpReady() { heard.Add("JumpReady"); }
+	public void JumpDone() { heard.Add("JumpDone"); }
+	public void EndOfRoad(Notification n) { heard.Add("EndOfRoad " + n.data); }
+	public void sendReset() { heard.Add("sendReset"); }
+	public void Explode() { heard.Add("Explode"); }
 }
