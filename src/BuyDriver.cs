@@ -99,8 +99,8 @@ public class BuyDriver : MonoBehaviour
     }
     public virtual void DriverSelected(Notification n)
     {
-        this.PickedBike = RuntimeServices.UnboxInt32(n.sender);
-        this.BikeSelected = RuntimeServices.UnboxInt32(n.sender);
+        this.PickedBike = RuntimeServices.UnboxInt32(n.data);
+        this.BikeSelected = RuntimeServices.UnboxInt32(n.data);
         this.CheckPermission();
         this.RefreshBikeSelected();
         this.CheckTexture();

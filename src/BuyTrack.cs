@@ -103,7 +103,7 @@ public class BuyTrack : MonoBehaviour
     }
     public virtual void TrackLevel(Notification n)
     {
-        this.TrackLvl = RuntimeServices.UnboxSingle(n.sender);
+        this.TrackLvl = RuntimeServices.UnboxSingle(n.data);
         this.PickedTrack = Mathf.FloorToInt(this.TrackLvl);
         this.TrackSelected = Mathf.FloorToInt(this.TrackLvl);
         this.CheckPermission();
