@@ -19,7 +19,7 @@ namespace Boo.Lang
 	public abstract class GenericGeneratorEnumerator<T> : IEnumerator<T>
 	{
 		protected int _state;
-		protected T _current;
+		T _current;
 
 		public T Current { get { return _current; } }
 

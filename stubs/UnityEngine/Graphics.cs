@@ -32,11 +32,9 @@ namespace UnityEngine
 		/// <summary>True when a screen point lies inside the element's pixel inset (origin bottom left).</summary>
 		public bool HitTest(Vector3 screenPosition)
 		{
-			Rect r = PixelRect();
-			return r.Contains(screenPosition.x, screenPosition.y);
+			GUITexture image = this as GUITexture;
+			return image != null && image.pixelInset.Contains(screenPosition.x, screenPosition.y);
 		}
-
-		internal virtual Rect PixelRect() { return new Rect(); }
 	}
 
 	public sealed class GUITexture : GUIElement
@@ -44,8 +42,6 @@ namespace UnityEngine
 		public Texture texture { get; set; }
 		public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset { get; set; }
-
-		internal override Rect PixelRect() { return pixelInset; }
 	}
 
 	public sealed class GUIText : GUIElement

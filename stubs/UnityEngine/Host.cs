@@ -47,7 +47,7 @@ namespace UnityEngine
 		/// <summary>Told each scene change, address opened and log line as they come.</summary>
 		public static Action<string> Output;
 		/// <summary>Where PlayerPrefs.Save writes; null keeps them in memory only.</summary>
-		public static string PrefsFile { get; private set; }
+		internal static string PrefsFile { get; private set; }
 
 		/// <summary>A clean world: no objects, no prefs, time at zero, default screen.</summary>
 		public static void Reset()
@@ -111,19 +111,17 @@ namespace UnityEngine
 			Application.internetReachability = online ? NetworkReachability.ReachableViaLocalAreaNetwork : default(NetworkReachability);
 		}
 
-		public static void SetTag(GameObject go, string tag) { go.tagValue = tag; }
-
 		/// <summary>A trigger entered (or left) on that object's scripts.</summary>
-		public static void Enter(GameObject go) { Broadcast(go, "OnTriggerEnter", null); }
+		public static void Enter(GameObject go) { go.Deliver("OnTriggerEnter", null); }
 
-		public static void Exit(GameObject go) { Broadcast(go, "OnTriggerExit", null); }
+		public static void Exit(GameObject go) { go.Deliver("OnTriggerExit", null); }
 
 		/// <summary>A collision of that object with one tagged <paramref name="tag"/>.</summary>
 		public static void Hit(GameObject go, string tag)
 		{
 			GameObject other = new GameObject(tag);
 			other.tagValue = tag;
-			Broadcast(go, "OnCollisionEnter", new Collision(other, go.transform.forward * -1, Vector3.zero));
+			go.Deliver("OnCollisionEnter", new Collision(other, go.transform.forward * -1, Vector3.zero));
 			Object.Destroy(other);
 		}
 
@@ -168,11 +166,11 @@ namespace UnityEngine
 
 			List<MonoBehaviour> fresh = Scripts(b => !b.awoken);
 			foreach (MonoBehaviour b in fresh) b.awoken = true;
-			Call(fresh, "Awake");
-			Call(fresh, "Main");
+			Call(fresh, "Awake", false);
+			Call(fresh, "Main", false);
 			List<MonoBehaviour> starting = Scripts(b => b.awoken && !b.started && b.enabled);
 			foreach (MonoBehaviour b in starting) b.started = true;
-			Call(starting, "Start");
+			Call(starting, "Start", false);
 
 			float frameDelta = Time.deltaTime;
 			fixedTime += frameDelta;
@@ -200,8 +198,8 @@ namespace UnityEngine
 			}
 			foreach (Coroutine c in coroutines.ToArray())
 			{
-				if (Object.IsNull(c.owner)) { c.done = true; coroutines.Remove(c); continue; }
-				if (c.done || frameCount < c.resumeFrame || Time.time < c.resumeAt || (c.waitFor != null && !c.waitFor.done)) continue;
+				if (Object.IsNull(c.owner)) { coroutines.Remove(c); continue; }
+				if (frameCount < c.resumeFrame || Time.time < c.resumeAt) continue;
 				if (!Step(c)) coroutines.Remove(c);
 			}
 			Call(Running(), "LateUpdate");
@@ -247,19 +245,17 @@ namespace UnityEngine
 		{
 			try
 			{
-				if (!c.routine.MoveNext()) { c.done = true; return false; }
+				if (!c.routine.MoveNext()) return false;
 			}
 			catch (Exception e)
 			{
 				LogError(e.GetType().Name + ": " + e.Message + " in a coroutine of " + c.owner.GetType().Name);
-				c.done = true;
 				return false;
 			}
 			object current = c.routine.Current;
 			WaitForSeconds wait = current as WaitForSeconds;
 			c.resumeFrame = frameCount + 1;
 			c.resumeAt = wait != null ? Time.time + wait.seconds : 0;
-			c.waitFor = current as Coroutine;
 			return true;
 		}
 
@@ -283,17 +279,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		static void Broadcast(GameObject go, string message, object argument)
-		{
-			foreach (Component c in go.components.ToArray())
-			{
-				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null) continue;
-				MethodInfo m = Method(mb.GetType(), message, argument);
-				if (m != null) mb.Call(m, argument);
-			}
-		}
-
 		static List<MonoBehaviour> Scripts(Predicate<MonoBehaviour> which)
 		{
 			List<MonoBehaviour> found = new List<MonoBehaviour>();
@@ -308,11 +293,12 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Running() { return Scripts(b => b.started && b.enabled); }
 
-		static void Call(List<MonoBehaviour> scripts, string message)
+		/// <summary>Calls that life-cycle method (without parameters) on each script; whileEnabled skips a script disabled meanwhile.</summary>
+		static void Call(List<MonoBehaviour> scripts, string message, bool whileEnabled = true)
 		{
 			foreach (MonoBehaviour b in scripts)
 			{
-				if (b.destroyed || (message != "Awake" && message != "Main" && message != "Start" && !b.enabled)) continue;
+				if (b.destroyed || (whileEnabled && !b.enabled)) continue;
 				MethodInfo m = Method(b.GetType(), message, null);
 				if (m != null && m.GetParameters().Length == 0) b.Call(m, null);
 			}

@@ -107,18 +107,23 @@ namespace UnityEngine
 		/// </summary>
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
+			if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
+				Host.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		/// <summary>Calls the method of that name on every script of the object; false when none has it.</summary>
+		internal bool Deliver(string methodName, object value)
+		{
 			bool received = false;
 			foreach (Component c in components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null) continue;
-				MethodInfo m = Host.Method(mb.GetType(), methodName, value);
+				MethodInfo m = mb == null ? null : Host.Method(mb.GetType(), methodName, value);
 				if (m == null) continue;
 				received = true;
 				mb.Call(m, value);
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Host.LogError("SendMessage " + methodName + " has no receiver!");
+			return received;
 		}
 
 		internal Component Find(Type type)
@@ -302,8 +307,6 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal int resumeFrame;
 		internal float resumeAt;
-		internal Coroutine waitFor;
-		internal bool done;
 
 		internal Coroutine() { }
 	}
