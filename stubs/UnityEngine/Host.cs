@@ -77,7 +77,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// The scene's name, each enabled GUIText's text, each enabled GUITexture's texture and
-		/// pixel inset, what OnGUI drew, the PlayerPrefs, and what the leaderboard service was sent.
+		/// pixel inset, each AudioSource, Rigidbody, Renderer, Cloth and Detonator, what OnGUI
+		/// drew, the PlayerPrefs, what the leaderboard service was sent, and the quality level.
 		/// </summary>
 		public static List<string> Describe()
 		{
@@ -85,18 +86,28 @@ namespace UnityEngine
 			foreach (GameObject go in objects)
 				foreach (Component c in go.components)
 				{
-					GUIText label = c as GUIText;
-					GUITexture image = c as GUITexture;
-					if (label != null && label.enabled) lines.Add("text " + go.objectName + ": " + label.text);
-					if (image != null && image.enabled) lines.Add("texture " + go.objectName + ": " + (Object.IsNull(image.texture) ? "none" : image.texture.objectName) + " " + image.pixelInset);
+					string name = " " + go.objectName + ": ";
+					switch (c)
+					{
+						case GUIText label when label.enabled: lines.Add("text" + name + label.text); break;
+						case GUITexture image when image.enabled: lines.Add("texture" + name + Named(image.texture) + " " + image.pixelInset); break;
+						case AudioSource sound: lines.Add("audio" + name + (sound.playing ? "playing " : "stopped ") + Named(sound.clip) + " volume " + sound.volume.ToString("F2")); break;
+						case Rigidbody body: lines.Add("body" + name + "at " + body.transform.position + " speed " + body.velocity.magnitude.ToString("F1")); break;
+						case Renderer shown: lines.Add("renderer" + name + Named(shown.material.mainTexture) + (shown.enabled ? " shown" : " hidden")); break;
+						case Cloth cloth: lines.Add("cloth" + name + (cloth.enabled ? "on" : "off")); break;
+						case Detonator blast: lines.Add("detonator" + name + "went off " + blast.explosions + " times"); break;
+					}
 				}
 			foreach (KeyValuePair<string, Rect> d in Drawn) lines.Add("gui " + d.Key.Replace("\n", " ") + " " + d.Value);
 			List<string> keys = new List<string>(PlayerPrefs.values.Keys);
 			keys.Sort(StringComparer.Ordinal);
 			foreach (string key in keys) lines.Add("pref " + key + " = " + Convert.ToString(PlayerPrefs.values[key], System.Globalization.CultureInfo.InvariantCulture));
 			foreach (string call in PlayGameServices.calls) lines.Add("service " + call);
+			lines.Add("quality level: " + QualitySettings.level);
 			return lines;
 		}
+
+		static string Named(Object art) { return Object.IsNull(art) ? "none" : art.objectName; }
 
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
