@@ -5,8 +5,9 @@ using UnityEngine;
 /// <summary>
 /// Delivers notifications by name. An observer registers for a name once; a post builds a
 /// Notification and sends it by SendMessage to the GameObject of each live observer, so the method
-/// named like the notification receives it. There is one centre per scene: it lives on a
-/// GameObject made on first use, so it goes with the scene, and destroyed observers are dropped.
+/// named like the notification receives it; an observer without that method ignores it. There is
+/// one centre per scene: it lives on a GameObject made on first use, so it goes with the scene,
+/// and destroyed observers are dropped.
 /// </summary>
 [Serializable]
 public class NotificationCenter : MonoBehaviour
@@ -58,7 +59,7 @@ public class NotificationCenter : MonoBehaviour
 		named.RemoveAll(observer => observer == null);
 		foreach (Component observer in named.ToArray())
 		{
-			observer.gameObject.SendMessage(notification.name, notification, SendMessageOptions.RequireReceiver);
+			observer.gameObject.SendMessage(notification.name, notification, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

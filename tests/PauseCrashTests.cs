@@ -80,6 +80,10 @@ public class PauseCrashTests : SceneTest
 	{
 		PlayerPrefs.SetInt("BikeChosen", 3);
 		PlayerPrefs.SetInt("DriverChosen", 4);
+		NormalBikeSc rig = Bike<NormalBikeSc>();
+		rig.transform.position = new Vector3(1, 2, 3);
+		CarCollisionDetect body = Add<CarCollisionDetect>("Detector");
+		body.transform.parent = rig.transform;
 		Explosion explosion = Add<Explosion>("Explosion", typeof(Detonator));
 		BlastPosition blast = Add<BlastPosition>("Blast");
 		JunkCrash junk = Add<JunkCrash>("Junk");
@@ -98,7 +102,7 @@ public class PauseCrashTests : SceneTest
 		Post("StartSession");
 		Post("PlayGame");
 		Host.Wait(1f);
-		Post("Crash", new Vector3(1, 2, 3));
+		Host.Hit(body.gameObject, "Track");
 		Assert.Equal(new Vector3(1, 2, 3).ToString(), explosion.transform.position.ToString());
 		Assert.Equal(1, explosion.GetComponent<Detonator>().explosions);
 		Assert.Equal(new Vector3(1, 2, 3).ToString(), blast.transform.position.ToString());
@@ -108,7 +112,7 @@ public class PauseCrashTests : SceneTest
 		Assert.Equal("driver3", driver.renderer.material.mainTexture.name);
 		Assert.Equal("1", timer.guiText.text);
 		Host.Wait(0.1f);
-		Assert.True(paused == null);
+		Assert.True(rig == null && paused == null);
 		Assert.True(wreck.rigidbody.velocity.magnitude > 0 && car.rigidbody.velocity.magnitude > 0);
 		Assert.False(rider.rigidbody.isKinematic);
 		Tap(again.guiTexture);
@@ -169,6 +173,7 @@ public class PauseCrashTests : SceneTest
 		Host.Hit(bang.gameObject, "Track");
 		Assert.Contains("avg angle:180", Host.Log);
 		Assert.Contains("Explosion", Host.Log);
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]

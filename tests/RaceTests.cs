@@ -141,15 +141,31 @@ public class RaceTests : SceneTest
 	}
 
 	[Fact]
+	public void AFreeBikeRidesOnTheNormalRigUnderTheAccelerator()
+	{
+		PlayerPrefs.SetInt("BikeChosen", 1);
+		NormalBikeSc bike = Bike<NormalBikeSc>();
+		NewBikeSc five = Bike<NewBikeSc>();
+		Add<ButtonAccelerate>("Accelerate");
+		GetSpeed speed = Add<GetSpeed>("Speed", typeof(GUIText));
+		Host.Frame();
+		Post("StartSession");
+		Hold(900, 100, TouchPhase.Stationary, 1f);
+		Assert.True(five == null && bike != null);
+		Assert.True(Shown(speed) > 0 && bike.transform.position.z > 0, Shown(speed) + " at " + bike.transform.position);
+	}
+
+	[Fact]
 	public void EachBikeStaysOnlyWhenChosenAndNamesItsCamera()
 	{
 		PlayerPrefs.SetInt("BikeChosen", 6);
+		NormalBikeSc free = Bike<NormalBikeSc>();
 		NewBikeSc five = Bike<NewBikeSc>();
 		NewBikeScHarley six = Bike<NewBikeScHarley>();
 		CameraEldaza eye = Add<CameraEldaza>("Camera", typeof(Camera));
 		Host.Frame();
 		Host.Frame();
-		Assert.True(five == null);
+		Assert.True(free == null && five == null);
 		Assert.True(six != null);
 		six.transform.position = new Vector3(5, 0, 30);
 		Host.Wait(0.1f);

@@ -60,13 +60,14 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
-	/// A bike rig as a track scene holds it (NewBikes for bike 5, HarleyDavidson for bike 6): the
-	/// body with its Rigidbody, engine sound and controller, a centre of mass, and a front and a
-	/// rear wheel, each with a rendered child.
+	/// A bike rig as a track scene holds it (NormalBike for bikes 1-4, NewBikes for bike 5,
+	/// HarleyDavidson for bike 6): the body with its Rigidbody, engine sound and controller, a
+	/// centre of mass, and a front and a rear wheel, each with a rendered child.
 	/// </summary>
 	protected static T Bike<T>() where T : MonoBehaviour
 	{
-		GameObject body = Host.Add(typeof(T) == typeof(NewBikeSc) ? "NewBikes" : "HarleyDavidson", typeof(Rigidbody), typeof(AudioSource), typeof(SoundController));
+		string name = typeof(T) == typeof(NormalBikeSc) ? "NormalBike" : typeof(T) == typeof(NewBikeSc) ? "NewBikes" : "HarleyDavidson";
+		GameObject body = Host.Add(name, typeof(Rigidbody), typeof(AudioSource), typeof(SoundController));
 		T controller = (T)body.AddComponent(typeof(T));
 		typeof(T).GetField("frontWheels").SetValue(controller, new[] { Part("FrontWheel", body.transform, new Vector3(0, 0.5f, 1)) });
 		typeof(T).GetField("rearWheels").SetValue(controller, new[] { Part("RearWheel", body.transform, new Vector3(0, 0.5f, -1)) });

@@ -95,7 +95,7 @@ namespace UnityEngine
 						case Rigidbody body: lines.Add("body" + name + "at " + body.transform.position + " speed " + body.velocity.magnitude.ToString("F1")); break;
 						case Renderer shown: lines.Add("renderer" + name + Named(shown.material.mainTexture) + (shown.enabled ? " shown" : " hidden")); break;
 						case Cloth cloth: lines.Add("cloth" + name + (cloth.enabled ? "on" : "off")); break;
-						case Detonator blast: lines.Add("detonator" + name + "went off " + blast.explosions + " times"); break;
+						case Detonator blast: lines.Add("detonator" + name + "went off " + blast.explosions + " times, at " + blast.transform.position); break;
 					}
 				}
 			foreach (KeyValuePair<string, Rect> d in Drawn) lines.Add("gui " + d.Key.Replace("\n", " ") + " " + d.Value);

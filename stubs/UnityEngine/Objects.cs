@@ -290,7 +290,7 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { type = requiredComponent; }
 	}
 
-	public enum SendMessageOptions { RequireReceiver }
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class YieldInstruction { }
 
