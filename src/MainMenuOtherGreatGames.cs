@@ -77,6 +77,7 @@ public	class MainMenuOtherGreatGames : MonoBehaviour
 			if(cooldownTimer >= 1f)
 			{
 				canPress = true;
+				cooldownTimer = 0.0f;
 			}
 		}		
 	}

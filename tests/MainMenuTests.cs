@@ -48,6 +48,26 @@ public class MainMenuTests : SceneTest
 	}
 
 	[Fact]
+	public void TheOtherGreatGamesButtonHoldsOffEveryPressForASecond()
+	{
+		GUITexture games = Add<MainMenuOtherGreatGames>("Games").guiTexture;
+		Host.Frame();
+		Rect r = games.pixelInset;
+		for (int press = 0; press < 2; press++)
+		{
+			Tap(games);
+			Host.Wait(0.5f);
+			Host.Touch(r.x + 1, r.y + 1, TouchPhase.Stationary);
+			Host.Frame();
+			Assert.Equal("normalTexture", games.texture.name);
+			Host.Wait(0.6f);
+		}
+		Host.Touch(r.x + 1, r.y + 1, TouchPhase.Stationary);
+		Host.Frame();
+		Assert.Equal("pressedTexture", games.texture.name);
+	}
+
+	[Fact]
 	public void ThePicturesArePlacedForTheScreenSize()
 	{
 		Host.SetScreen(480, 320);

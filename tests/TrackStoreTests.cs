@@ -192,6 +192,25 @@ public class TrackStoreTests : SceneTest
 	}
 
 	[Fact]
+	public void ClosingTheStoreBoxDoesNotTakeTheOfferDrawnUnderTheSameTouch()
+	{
+		PlayerPrefs.SetInt("counter", 2);
+		PlayerPrefs.SetInt("Track4", 1);
+		Store();
+		GetItNow5Bike buy = Add<GetItNow5Bike>("Buy5");
+		Host.Frame();
+		Tap(buy.guiTexture);
+		Host.Wait(2f);
+		Host.SetOnline(true);
+		Press("Close");
+		Host.Frame();
+		Assert.DoesNotContain(Host.Drawn, d => d.Key.StartsWith("Box: \nUnable"));
+		Drawn("Box: Get FREE access to Level 11 to 15 !\nSimply Like us on Facebook");
+		Assert.False(PlayerPrefs.HasKey("Track11"));
+		Assert.Empty(Host.OpenedUrls);
+	}
+
+	[Fact]
 	public void ARaceStartsOnceTrackBikeAndDriverAreChosen()
 	{
 		Store();

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's on-screen parts (UnityEngine.GUI, GUISkin, GUIElement, GUIText,
 // GUITexture, Texture, Texture2D, Material, Renderer, MeshRenderer, MeshFilter, Mesh, Camera,
 // Cloth): they keep what the scripts set; nothing is rendered. GUI.Box and GUI.Button record what
-// was drawn for the host, and a Button is pressed by a touch that ends inside it.
+// was drawn for the host, and a Button is pressed by a touch that ends inside it, once a frame.
 namespace UnityEngine
 {
 	public class Texture : Object
@@ -59,12 +59,15 @@ namespace UnityEngine
 
 		public static void Box(Rect position, string text) { Host.Drawn.Add(new System.Collections.Generic.KeyValuePair<string, Rect>("Box: " + text, position)); }
 
-		/// <summary>True in the frame where a touch ends inside the rectangle (GUI y counts from the top).</summary>
+		/// <summary>
+		/// True in the frame where a touch ends inside the rectangle (GUI y counts from the top).
+		/// The button that takes the touch uses it: buttons drawn after it in that frame ignore it.
+		/// </summary>
 		public static bool Button(Rect position, string text)
 		{
 			Host.Drawn.Add(new System.Collections.Generic.KeyValuePair<string, Rect>("Button: " + text, position));
 			foreach (Touch t in Input.touches)
-				if (t.phase == TouchPhase.Ended && position.Contains(t.position.x, Screen.height - t.position.y)) return true;
+				if (!Host.touchUsed && t.phase == TouchPhase.Ended && position.Contains(t.position.x, Screen.height - t.position.y)) return Host.touchUsed = true;
 			return false;
 		}
 	}

@@ -23,6 +23,8 @@ namespace UnityEngine
 		internal static System.Random random = new System.Random(1);
 		internal static string pendingLevel;
 		internal static int frameCount;
+		/// <summary>A GUI.Button took this frame's touch.</summary>
+		internal static bool touchUsed;
 		static float fixedTime;
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
@@ -215,6 +217,7 @@ namespace UnityEngine
 			}
 			Call(Running(), "LateUpdate");
 			Drawn.Clear();
+			touchUsed = false;
 			Call(Running(), "OnGUI");
 			EndOfFrame();
 		}
