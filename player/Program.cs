@@ -1,7 +1,8 @@
 // The start: plays the Unity player's part. It starts the boot scene (a GameObject with
 // FirstLoadingLevel), then reads one command a line from standard input and runs frames at a
-// fixed step (Host.FrameStep) for `touch` and `wait`. No scene files exist: `add` and `set` put a
-// scene's objects and their wiring in by hand. PlayerPrefs last in PlayerPrefs.txt in the working folder.
+// fixed step (Host.FrameStep) for `touch` and `wait`. No scene files exist: `add` and `set` put
+// a scene's objects and their wiring in by hand. PlayerPrefs last in PlayerPrefs.txt in the
+// working folder.
 using System;
 using System.Globalization;
 using System.Reflection;
