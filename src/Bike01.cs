@@ -133,9 +133,11 @@ public class Bike01 : MonoBehaviour
 		if (Bike1 == 0f && base.guiTexture.color.a > 0f)
 		{
 			Ret01T = true;
+			Ret01 = false;
 		}
 		if (Bike1 > 0f)
 		{
+			Ret01T = false;
 			// A hidden texture restarts from zero alpha, so it fades in instead of popping up at
 			// an old alpha.
 			if (!base.guiTexture.enabled)
@@ -162,9 +164,11 @@ public class Bike01 : MonoBehaviour
 		if (Bike1 == 0f && base.guiTexture.color.a > 0f)
 		{
 			Ret01T = true;
+			Ret01 = false;
 		}
 		if (Bike1 > 0f)
 		{
+			Ret01T = false;
 			if (!base.guiTexture.enabled)
 			{
 				base.guiTexture.enabled = true;
