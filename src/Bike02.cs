@@ -125,6 +125,7 @@ public class Bike02 : MonoBehaviour
 		if (Bike2 == 0f && base.guiTexture.color.a > 0f)
 		{
 			Ret02T = true;
+			Ret02 = false;
 		}
 		if (Bike2 > 0f)
 		{
@@ -141,6 +142,7 @@ public class Bike02 : MonoBehaviour
 			}
 			if (base.guiTexture.enabled == true)
 			{
+				Ret02T = false;
 				Ret02 = true;
 			}
 		}
@@ -152,6 +154,7 @@ public class Bike02 : MonoBehaviour
 		if (Bike2 == 0f && base.guiTexture.color.a > 0f)
 		{
 			Ret02T = true;
+			Ret02 = false;
 		}
 		if (Bike2 > 0f)
 		{
@@ -166,6 +169,7 @@ public class Bike02 : MonoBehaviour
 			}
 			if (base.guiTexture.enabled == true)
 			{
+				Ret02T = false;
 				Ret02 = true;
 			}
 		}
