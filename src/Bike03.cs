@@ -126,6 +126,7 @@ public class Bike03 : MonoBehaviour
 		if (Bike3 == 0f && base.guiTexture.color.a > 0f)
 		{
 			Ret03T = true;
+			Ret03 = false;
 		}
 		if (Bike3 > 0f)
 		{
@@ -141,6 +142,7 @@ public class Bike03 : MonoBehaviour
 			}
 			if (base.guiTexture.enabled == true)
 			{
+				Ret03T = false;
 				Ret03 = true;
 			}
 		}
@@ -152,6 +154,7 @@ public class Bike03 : MonoBehaviour
 		if (Bike3 == 0f && base.guiTexture.color.a > 0f)
 		{
 			Ret03T = true;
+			Ret03 = false;
 		}
 		if (Bike3 > 0f)
 		{
@@ -167,6 +170,7 @@ public class Bike03 : MonoBehaviour
 			if (base.guiTexture.enabled == true)
 			{
 				Ret03 = true;
+				Ret03T = false;
 			}
 		}
 	}
