@@ -128,9 +128,13 @@ if(gotoP1 == true)
 	position = Convert.ToSingle(notification.data);
 if(position == 0)
 	if(guiTexture.color.a > 0)
+	{
 		gotoP1 =true;
+		comeToP2 = false;
+	}
 	if(position > 0)
 		{
+		gotoP1 = false;
 		if(guiTexture.enabled == false)
 			{
 				guiTexture.enabled = true;
@@ -155,7 +159,10 @@ if(position == 0)
 	position = Convert.ToSingle(notification.data);
 if(position == 0)
 	if(guiTexture.color.a > 0)
+	{
 		gotoP1 =true;
+		comeToP2 = false;
+	}
 	if(position > 0)
 		{
 		if(guiTexture.enabled == false)
@@ -171,6 +178,7 @@ if(position == 0)
 			if(guiTexture.enabled == restart)
 				{
 				comeToP2 = true;
+				gotoP1 = false;
 				}
 		
 		}
