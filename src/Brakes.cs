@@ -28,8 +28,8 @@ public class Brakes : MonoBehaviour
 	public Brakes()
 	{
 		this.brakeInt = 1;
-		// Value posted for new and moving touches. decelerateValue is never assigned here, so
-		// stationary touches post 0.
+		// Value posted for new, moving and stationary touches. decelerateValue is never assigned
+		// here.
 		this.brakesValue = -1f;
 	}
 
@@ -107,7 +107,7 @@ public class Brakes : MonoBehaviour
 						bool flag20 = flag19;
 						if (flag20)
 						{
-							NotificationCenter.DefaultCenter().PostNotification(this, "Brakes", this.decelerateValue);
+							NotificationCenter.DefaultCenter().PostNotification(this, "Brakes", this.brakesValue);
 						}
 					}
 				}

@@ -95,7 +95,7 @@ public class RaceTests : SceneTest
 		Touch(100, 100, TouchPhase.Began);
 		Assert.Equal(-1f, bike.throttle);
 		Touch(100, 100, TouchPhase.Stationary);
-		Assert.Equal(0f, bike.throttle);
+		Assert.Equal(-1f, bike.throttle);
 		Post("Refresh");
 		Assert.False(pedal.guiTexture.enabled || lever.guiTexture.enabled);
 		Post("invisible");
