@@ -19,6 +19,8 @@ public class ButtonAccelerate : MonoBehaviour
 
 	private float heightLim;
 
+	private int accelFinger = -1;
+
 	public virtual void Start()
 	{
 		widthMid = (float)Screen.width / 2f;
@@ -48,18 +50,20 @@ public class ButtonAccelerate : MonoBehaviour
 				if (touch.phase == TouchPhase.Began && touch.position.x > widthMid && touch.position.y < heightLim)
 				{
 					touches++;
+					accelFinger = touch.fingerId;
 					NotificationCenter.DefaultCenter().PostNotification(this, "Accelerate", accelerateValue);
 				}
 				if (touch.phase == TouchPhase.Stationary && touch.position.x > widthMid && touch.position.y < heightLim)
 				{
 					touches++;
+					accelFinger = touch.fingerId;
 					NotificationCenter.DefaultCenter().PostNotification(this, "Accelerate", accelerateValue);
 				}
-				// A lift inside the zone sends unAccelerateValue; a touch that slides out before
-				// lifting sends no release.
-				if (touch.phase == TouchPhase.Ended && touch.position.x > widthMid && touch.position.y < heightLim)
+				// A lift inside the zone, or of the touch that last accelerated, sends unAccelerateValue.
+				if (touch.phase == TouchPhase.Ended && ((touch.position.x > widthMid && touch.position.y < heightLim) || touch.fingerId == accelFinger))
 				{
 					touches++;
+					accelFinger = -1;
 					NotificationCenter.DefaultCenter().PostNotification(this, "Accelerate", unAccelerateValue);
 				}
 			}

@@ -90,6 +90,9 @@ public class RaceTests : SceneTest
 		Assert.Equal(1f, bike.throttle);
 		Touch(900, 100, TouchPhase.Ended);
 		Assert.Equal(0f, bike.throttle);
+		Touch(900, 100, TouchPhase.Began);
+		Touch(900, 740, TouchPhase.Ended);
+		Assert.Equal(0f, bike.throttle);
 		Touch(900, 740, TouchPhase.Began);
 		Assert.Equal(0f, bike.throttle);
 		Touch(100, 100, TouchPhase.Began);

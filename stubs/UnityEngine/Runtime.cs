@@ -28,11 +28,14 @@ namespace UnityEngine
 	{
 		readonly Vector2 at;
 		readonly TouchPhase touchPhase;
+		readonly int finger;
 
-		internal Touch(Vector2 position, TouchPhase phase) { at = position; touchPhase = phase; }
+		internal Touch(Vector2 position, TouchPhase phase, int fingerId) { at = position; touchPhase = phase; finger = fingerId; }
 
 		public Vector2 position { get { return at; } }
 		public TouchPhase phase { get { return touchPhase; } }
+		/// <summary>The touch's place among the frame's touches: a finger keeps its id while touches come in the same order.</summary>
+		public int fingerId { get { return finger; } }
 	}
 
 	public static class Input
