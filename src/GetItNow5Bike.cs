@@ -93,14 +93,14 @@ public class GetItNow5Bike : MonoBehaviour
 				GUI2SetUp();
 			}
 		}
-		// Every path that clears canPress, including fading out and sliding, is undone here after
-		// one second.
+		// Every path that clears canPress, including sliding, is undone here after one second,
+		// unless fading out has disabled the texture.
 		if (canPress == false)
 		{
 			pressTimer += Time.deltaTime;
 			if (pressTimer >= 1f)
 			{
-				canPress = true;
+				canPress = guiTexture.enabled;
 				pressTimer = 0;
 			}
 		}
@@ -163,7 +163,10 @@ public class GetItNow5Bike : MonoBehaviour
 		if (msi == 0)
 		{
 			if (guiTexture.color.a > 0)
-			fadeout = true;
+			{
+				fadeout = true;
+				fadein = false;
+			}
 		}
 		if (msi > 0)
 		{
@@ -183,6 +186,7 @@ public class GetItNow5Bike : MonoBehaviour
 			if (guiTexture.enabled == expected)
 			{
 				fadein = true;
+				fadeout = false;
 			}
 		}
 	}
@@ -194,7 +198,10 @@ public class GetItNow5Bike : MonoBehaviour
 		if (msi == 0)
 		{
 			if (guiTexture.color.a > 0)
-			fadeout = true;
+			{
+				fadeout = true;
+				fadein = false;
+			}
 		}
 		if (msi > 0)
 		{
@@ -212,6 +219,7 @@ public class GetItNow5Bike : MonoBehaviour
 			if (guiTexture.enabled == expected)
 			{
 				fadein = true;
+				fadeout = false;
 			}
 		}
 	}

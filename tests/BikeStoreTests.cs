@@ -114,6 +114,27 @@ public class BikeStoreTests : SceneTest
 	}
 
 	[Fact]
+	public void OnTheThirdPageOnlyTheBike6ButtonTakesTheTap()
+	{
+		StoreKitGUIManagerEldaza.approvePurchases = true;
+		Store();
+		FrontArrowBike front = Add<FrontArrowBike>("Front");
+		Add<Bike05>("Bike05", typeof(GUITexture));
+		Add<Bike06>("Bike06", typeof(GUITexture));
+		GetItNow6Bike six = Add<GetItNow6Bike>("Buy6");
+		Add<GetItNow5Bike>("Buy5");
+		Host.Frame();
+		Tap(front.guiTexture);
+		Host.Wait(3f);
+		Tap(front.guiTexture);
+		Host.Wait(3f);
+		Tap(six.guiTexture);
+		Host.Wait(2.5f);
+		Assert.Equal(6, PlayerPrefs.GetInt("BikeChosen"));
+		Assert.False(PlayerPrefs.HasKey("Bike5"));
+	}
+
+	[Fact]
 	public void TheDriverIsChosenAfterItsDelayAndTheBikeAndRiderTakeTheirColours()
 	{
 		PlayerPrefs.SetInt("BikeChosen", 3);
