@@ -91,13 +91,14 @@ public class GetItNow6Bike : MonoBehaviour
 				canPress = false;
 			}
 		}
-		// Every path that clears canPress is undone here after one second.
+		// Every path that clears canPress is undone here after one second, unless fading out has
+		// disabled the texture.
 		if (canPress == false)
 		{
 			pressTimer += Time.deltaTime;
 			if (pressTimer >= 1f)
 			{
-				canPress = true;
+				canPress = guiTexture.enabled;
 				pressTimer = 0;
 			}
 		}
@@ -160,7 +161,10 @@ public class GetItNow6Bike : MonoBehaviour
 		if (msi == 0)
 		{
 			if (guiTexture.color.a > 0)
-			fadeout = true;
+			{
+				fadeout = true;
+				fadein = false;
+			}
 		}
 		if (msi > 0)
 		{
@@ -178,6 +182,7 @@ public class GetItNow6Bike : MonoBehaviour
 			if (guiTexture.enabled == expected)
 			{
 				fadein = true;
+				fadeout = false;
 			}
 		}
 	}
@@ -189,7 +194,10 @@ public class GetItNow6Bike : MonoBehaviour
 		if (msi == 0)
 		{
 			if (guiTexture.color.a > 0)
-			fadeout = true;
+			{
+				fadeout = true;
+				fadein = false;
+			}
 		}
 		if (msi > 0)
 		{
@@ -207,6 +215,7 @@ public class GetItNow6Bike : MonoBehaviour
 			if (guiTexture.enabled == expected)
 			{
 				fadein = true;
+				fadeout = false;
 			}
 		}
 	}
