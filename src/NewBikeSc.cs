@@ -347,7 +347,7 @@ public class NewBikeSc : MonoBehaviour {
     public virtual float GetGearState() {
         Vector3 local_velocity = transform.InverseTransformDirection(rigidbody.velocity);
         float lower_limit = (currentGear == 0) ? 0 : gearSpeeds[currentGear - 1];
-        return (((local_velocity.z - lower_limit) / gearSpeeds[(int)(currentGear - lower_limit)]) * (1 - currentGear * 0.1f)) + (currentGear * 0.1f);
+        return (((local_velocity.z - lower_limit) / (gearSpeeds[currentGear] - lower_limit)) * (1 - currentGear * 0.1f)) + (currentGear * 0.1f);
     }
     public virtual void CheckRotation() {
         // Accelerometer x turns into pitch of up to 22°/s per call while airborne.
