@@ -492,7 +492,7 @@ public class NewBikeScHarley : MonoBehaviour
 	{
 		Vector3 vector = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 		float num = currentGear != 0 ? gearSpeeds[currentGear - 1] : 0f;
-		return (vector.z - num) / gearSpeeds[(int)(currentGear - num)] * (1f - currentGear * 0.1f) + currentGear * 0.1f;
+		return (vector.z - num) / (gearSpeeds[currentGear] - num) * (1f - currentGear * 0.1f) + currentGear * 0.1f;
 	}
 
 	public virtual void CheckRotation()
