@@ -136,6 +136,11 @@ public class Track07 : MonoBehaviour {
 	public virtual void MoveBackTrackI7(Notification sender) {
 		positionX = System.Convert.ToSingle(sender.data);
 
+		if (positionX == 0)
+			fadeIn = false;
+		else if (positionX > 0)
+			fadeOut = false;
+
 		// A position of exactly 0 means leave the carousel; the fade-out only starts if something
 		// is visible.
 		if (positionX == 0) {
@@ -162,6 +167,11 @@ public class Track07 : MonoBehaviour {
 
 	public virtual void MoveAheadTrackI7(Notification sender) {
 		positionX = System.Convert.ToSingle(sender.data);
+
+		if (positionX == 0)
+			fadeIn = false;
+		else if (positionX > 0)
+			fadeOut = false;
 		
 		if (positionX == 0) {
 			
