@@ -151,6 +151,7 @@ public class Track13 : MonoBehaviour
 			if (guiTexture.color.a > 0f)
 			{
 				ScrollDown = true;
+				ScrollUp = false;
 			}
 		}
 		else
@@ -171,6 +172,7 @@ public class Track13 : MonoBehaviour
 			}
 			else if (guiTexture.enabled == flag)
 			{
+				ScrollDown = false;
 				ScrollUp = true;
 			}
 		}
@@ -185,6 +187,7 @@ public class Track13 : MonoBehaviour
 			if (guiTexture.color.a > 0f)
 			{
 				ScrollDown = true;
+				ScrollUp = false;
 			}
 		}
 		else
@@ -204,6 +207,7 @@ public class Track13 : MonoBehaviour
 			}
 			else if (guiTexture.enabled == flag)
 			{
+				ScrollDown = false;
 				ScrollUp = true;
 			}
 		}
