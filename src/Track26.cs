@@ -123,6 +123,7 @@ public virtual void MoveBackTrackI26(Notification notification)
         // Exact compare: only a sent 0 hides the tile.
         if(_movePosition == 0)
         {
+            _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
                 _fadeIn = true;
@@ -130,6 +131,7 @@ public virtual void MoveBackTrackI26(Notification notification)
         }
         else if(_movePosition > 0)
         {
+            _fadeIn = false;
             if(!transform.guiTexture.enabled)
             {
                 // Coming from hidden, alpha is reset to 0 so the fade-in is visible from
@@ -152,6 +154,7 @@ public virtual void MoveAheadTrackI26(Notification notification)
         _movePosition = Convert.ToSingle(notification.data);
         if(_movePosition == 0)
         {
+            _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
                 _fadeIn = true;
@@ -159,6 +162,7 @@ public virtual void MoveAheadTrackI26(Notification notification)
         }
         else if(_movePosition > 0)
         {
+            _fadeIn = false;
             if(!transform.guiTexture.enabled)
             {
                 transform.guiTexture.enabled = t;
