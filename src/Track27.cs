@@ -123,6 +123,7 @@ public virtual void MoveBackTrackI27(Notification notification)
         // Exact float compare: only 0 means hide.
         if(_movePosition == 0)
         {
+            _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
                 _fadeIn = true;
@@ -130,6 +131,7 @@ public virtual void MoveBackTrackI27(Notification notification)
         }
         else if(_movePosition > 0)
         {
+            _fadeIn = false;
             if(!transform.guiTexture.enabled)
             {
                 // Resets alpha to 0 when re-showing, so the fade starts transparent.
@@ -151,6 +153,7 @@ public virtual void MoveAheadTrackI27(Notification notification)
         _movePosition = Convert.ToSingle(notification.data);
         if(_movePosition == 0)
         {
+            _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
                 _fadeIn = true;
@@ -158,6 +161,7 @@ public virtual void MoveAheadTrackI27(Notification notification)
         }
         else if(_movePosition > 0)
         {
+            _fadeIn = false;
             if(!transform.guiTexture.enabled)
             {
                 transform.guiTexture.enabled = t;
