@@ -114,8 +114,10 @@ public class Track28 : MonoBehaviour{
 		checkCount = System.Convert.ToSingle(a.data);
 		
 		if ( checkCount == 0 ){
+			check2 = false;
 			if(!(guiTexture.color.a <= 0)) check = true;
 		}else if ( !(checkCount <= 0) ){
+			check = false;
 			// A hidden tile is enabled at zero alpha so the fade starts from transparent. An
 			// already enabled tile keeps its current alpha.
 			if ( guiTexture.enabled != tempFroNoti ){
@@ -136,8 +138,10 @@ public class Track28 : MonoBehaviour{
 		checkCount = System.Convert.ToSingle(a.data); 
 		
 		if ( checkCount == 0 ){
+			check2 = false;
 			if(!(guiTexture.color.a <=0)) check = true;
 		}else if ( !(checkCount <= 0) ){
+			check = false;
 			if ( guiTexture.enabled != tempFForNoti ){
 				guiTexture.enabled = true;
 				var restoredLevel2 = 0;
