@@ -111,6 +111,7 @@ public class Track29 : MonoBehaviour{
 		checkCount = System.Convert.ToSingle(a.data);
 		
 		if ( checkCount == 0 ){
+			check2 = false;
 			if(!(guiTexture.color.a <= 0)) check = true;
 		}else if ( !(checkCount <= 0) ){
 			// A disabled tile restarts from alpha 0 before fading in. An enabled one continues
@@ -123,6 +124,7 @@ public class Track29 : MonoBehaviour{
 				guiTexture.color = alpha1;
 				check2 = true;
 			}else if(guiTexture.enabled == tempFroNoti){
+				check = false;
 				check2 = true;
 			}
 		}
@@ -133,6 +135,7 @@ public class Track29 : MonoBehaviour{
 		checkCount = System.Convert.ToSingle(a.data); 
 		
 		if ( checkCount == 0 ){
+			check2 = false;
 			if(!(guiTexture.color.a <=0)) check = true;
 		}else if ( !(checkCount <= 0) ){
 			if ( guiTexture.enabled != tempFForNoti ){
@@ -143,6 +146,7 @@ public class Track29 : MonoBehaviour{
 				guiTexture.color = alpha2;
 				check2 = true;
 			}else if(guiTexture.enabled == tempFForNoti){
+				check = false;
 				check2 = true;
 			}
 		}
