@@ -112,6 +112,7 @@ public class Track30 : MonoBehaviour{
 		checkCount = System.Convert.ToSingle(a.data);
 		
 		if ( checkCount == 0 ){
+			check2 = false;
 			if(!(guiTexture.color.a <= 0)) check = true;
 		}else if ( !(checkCount <= 0) ){
 			// Starting a hidden tile from zero alpha avoids a flash at its old alpha.
@@ -123,6 +124,7 @@ public class Track30 : MonoBehaviour{
 				guiTexture.color = alpha1;
 				check2 = true;
 			}else if(guiTexture.enabled == tempFroNoti){
+				check = false;
 				check2 = true;
 			}
 		}
@@ -133,6 +135,7 @@ public class Track30 : MonoBehaviour{
 		checkCount = System.Convert.ToSingle(a.data); 
 		
 		if ( checkCount == 0 ){
+			check2 = false;
 			if(!(guiTexture.color.a <=0)) check = true;
 		}else if ( !(checkCount <= 0) ){
 			if ( guiTexture.enabled != tempFForNoti ){
@@ -143,6 +146,7 @@ public class Track30 : MonoBehaviour{
 				guiTexture.color = alpha2;
 				check2 = true;
 			}else if(guiTexture.enabled == tempFForNoti){
+				check = false;
 				check2 = true;
 			}
 		}
