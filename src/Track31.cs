@@ -148,6 +148,7 @@ public class Track31 : MonoBehaviour
         {
             if (!(guiTexture.color.a <= 0))
             {
+                _progressIncrease = false;
                 _progressDecrease = true;
             }
 
@@ -171,6 +172,7 @@ public class Track31 : MonoBehaviour
                 if ((guiTexture.enabled == _anotherModeOne))
                 {
                     _progressIncrease = true;
+                    _progressDecrease = false;
                 }
 
             }
@@ -186,6 +188,7 @@ public class Track31 : MonoBehaviour
         {
             if (!(guiTexture.color.a <= 0))
             {
+                _progressIncrease = false;
                 _progressDecrease = true;
             }
             
@@ -206,6 +209,7 @@ public class Track31 : MonoBehaviour
                 if ((guiTexture.enabled == _anotherModeOne))
                 {
                     _progressIncrease = true;
+                    _progressDecrease = false;
                 }
 
             }
