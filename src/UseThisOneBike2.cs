@@ -124,9 +124,13 @@ public class UseThisOneBike2 : MonoBehaviour
         // that x.
         GoalPosition = RuntimeServices.UnboxSingle(notification.data);
         if (GoalPosition == 0 && guiTexture.color.a > 0)
+        {
             Depressed_ = true;
+            NotDepressed__ = false;
+        }
         if (GoalPosition > 0)
         {
+            Depressed_ = false;
             if (!guiTexture.enabled)
             {
                 guiTexture.enabled = true;
@@ -145,9 +149,13 @@ public class UseThisOneBike2 : MonoBehaviour
     {
         GoalPosition = RuntimeServices.UnboxSingle(notification.data);
         if (GoalPosition == 0 && guiTexture.color.a > 0)
+        {
             Depressed_ = true;
+            NotDepressed__ = false;
+        }
         if (GoalPosition > 0)
         {
+            Depressed_ = false;
             if (!guiTexture.enabled)
             {
                 guiTexture.enabled = true;
