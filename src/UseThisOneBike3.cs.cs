@@ -179,6 +179,7 @@ public class UseThisOneBike3 : MonoBehaviour
 			if(GetComponent<GUITexture>().color.a > 0)
 			{
 				isFocusedAnim = true;
+				isUnFocused = false;
 			}
 		}
 		if(myNewPositionX > 0)
@@ -199,6 +200,7 @@ public class UseThisOneBike3 : MonoBehaviour
 			// to 0.5 before sliding again.
 			if(GetComponent<GUITexture>().enabled == true1)
 			{
+				isFocusedAnim = false;
 				isUnFocused = true;
 			}
 		}
@@ -213,6 +215,7 @@ public class UseThisOneBike3 : MonoBehaviour
 			if(GetComponent<GUITexture>().color.a > 0)
 			{
 				isFocusedAnim = true;
+				isUnFocused = false;
 			}
 		}
 		if(myNewPositionX > 0)
@@ -231,6 +234,7 @@ public class UseThisOneBike3 : MonoBehaviour
 			
 			if(GetComponent<GUITexture>().enabled == true1)
 			{
+				isFocusedAnim = false;
 				isUnFocused = true;
 			}
 		}
