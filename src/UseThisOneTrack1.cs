@@ -195,6 +195,7 @@ public class UseThisOneTrack1 : MonoBehaviour
             {
                 if ((guiTexture.enabled == _anotherModeOne))
                 {
+                    _progressDecrease = false;
                     _progressIncrease = true;
                 }
 
@@ -231,6 +232,7 @@ public class UseThisOneTrack1 : MonoBehaviour
             {
                 if ((guiTexture.enabled == _anotherModeOne))
                 {
+                    _progressDecrease = false;
                     _progressIncrease = true;
                 }
             }
