@@ -167,7 +167,7 @@ if (!guiTexture.enabled){
 				FadingIn = true;
 				Actualizate = true; Working = true;
 		
-			} else if (guiTexture.enabled == true) {FadingIn = true;
+			} else if (guiTexture.enabled == true) {Stop = false; FadingIn = true;
 			}
 }
 }
@@ -186,7 +186,7 @@ if (!guiTexture.enabled){
 				FadingIn = true;
 				Actualizate = true; Working = true;
 			
-			} else if (guiTexture.enabled == true) {FadingIn = true;
+			} else if (guiTexture.enabled == true) {Stop = false; FadingIn = true;
 			}
 }
 }
@@ -331,9 +331,9 @@ public virtual void GUI2SetCheckBought(){
 }
 
 public virtual void GUI2SetTrack (Notification _){
-	// Selection changes are ignored while the button is moving, hidden or locked.
-	if (Actualizate && !Blocked) {
-	GUI2SetTrackSelected = System.Convert.ToInt32(_.data); 
+	// The selection is always kept; the artwork is redrawn only while the button is unlocked.
+	GUI2SetTrackSelected = System.Convert.ToInt32(_.data);
+	if (!Blocked) {
 	GUI2SetUp();}
 }
 
