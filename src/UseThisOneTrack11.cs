@@ -142,7 +142,7 @@ var Distance = System.Convert.ToSingle(m.data);
 MoveTexture = Distance;
 
 if (MoveTexture == 0) {
-if (guiTexture.color.a > 0) { Stop = true; }
+if (guiTexture.color.a > 0) { Stop = true; FadingIn = false; }
 } else if (!(MoveTexture <= 0)) {
 if (!guiTexture.enabled){
 			guiTexture.enabled = true;
@@ -151,7 +151,7 @@ if (!guiTexture.enabled){
 				FadingIn = true;
 				Actualizate = true; Working = true;
 		
-			} else if (guiTexture.enabled == true) {FadingIn = true;
+			} else if (guiTexture.enabled == true) {FadingIn = true; Stop = false;
 			}
 }
 }
@@ -161,7 +161,7 @@ var Distance = System.Convert.ToSingle(k.data);
 MoveTexture = Distance;
 
 if (MoveTexture == 0) {
-if (guiTexture.color.a > 0) { Stop = true; }
+if (guiTexture.color.a > 0) { Stop = true; FadingIn = false; }
 } else if (!(MoveTexture <= 0)) {
 if (!guiTexture.enabled){
 			guiTexture.enabled = true;
@@ -170,7 +170,7 @@ if (!guiTexture.enabled){
 				FadingIn = true;
 				Actualizate = true; Working = true;
 			
-			} else if (guiTexture.enabled == true) {FadingIn = true;
+			} else if (guiTexture.enabled == true) {FadingIn = true; Stop = false;
 			}
 }
 }
@@ -308,9 +308,8 @@ public virtual void GUI2SetCheckBought(){
 }
 
 public virtual void GUI2SetTrack (Notification _){
-	// Selection changes are ignored while the button is moving or hidden.
-	if (Actualizate && !Blocked) {
-	GUI2SetTrackSelected = System.Convert.ToInt32(_.data); 
+	GUI2SetTrackSelected = System.Convert.ToInt32(_.data);
+	if (!Blocked) {
 	GUI2SetUp();}
 }
 
