@@ -173,7 +173,7 @@ public class UseThisOneTrack12 : MonoBehaviour
   {
     bool equal = true;
     dpp = RuntimeServices.UnboxSingle(N.data);
-    if(dpp==0){if(!(guiTexture.color.a <= 0))
+    if(dpp==0){GUIstay = false; if(!(guiTexture.color.a <= 0))
     GUI1=true;}
     else
     if(!(dpp <= 0))
@@ -191,14 +191,17 @@ public class UseThisOneTrack12 : MonoBehaviour
       workingon=true;
     }
     else if(guiTexture.enabled==equal)
-    GUIstay = true;
+    {
+      GUI1 = false;
+      GUIstay = true;
+    }
   }
 
   public void MoveAheadTrackB12(Notification N)
   {
     bool equal = true;
     dpp = RuntimeServices.UnboxSingle(N.data);
-    if(dpp==0){if(!(guiTexture.color.a <= 0))
+    if(dpp==0){GUIstay = false; if(!(guiTexture.color.a <= 0))
     GUI1=true;}
     else
     if(!(dpp <= 0))
@@ -216,7 +219,10 @@ public class UseThisOneTrack12 : MonoBehaviour
       workingon=true;
     }
     else if(guiTexture.enabled==equal)
-    GUIstay = true;
+    {
+      GUI1 = false;
+      GUIstay = true;
+    }
   }
 
 
@@ -429,10 +435,9 @@ public class UseThisOneTrack12 : MonoBehaviour
 
   public void GUI2SetTrack(Notification T)
   {
-    if(LockedImageOn)
+    selected = RuntimeServices.UnboxInt32(T.data);
     if(IsLocked==false)
     {
-      selected = RuntimeServices.UnboxInt32(T.data);
       GUI2SetUp();
     }
   }
