@@ -169,7 +169,10 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
         {
             // The alpha check skips the fade-out when the button is already hidden.
             if (this.guiTexture.color.a > 0)
+            {
                 disablePosX = true;
+                enablePosX = false;
+            }
         }
         else if (posX > 0)
         {
@@ -188,6 +191,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
             else if (((UnityEngine.Behaviour)this.guiTexture).enabled == enabledState)
             {
                 enablePosX = true;
+                disablePosX = false;
             }
         }
     }
@@ -202,7 +206,10 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
         if (posX == 0)
         {
             if (this.guiTexture.color.a > 0)
+            {
                 disablePosX = true;
+                enablePosX = false;
+            }
         }
         else if (posX > 0)
         {
@@ -220,6 +227,7 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
             else if (((UnityEngine.Behaviour)this.guiTexture).enabled == enabledState)
             {
                 enablePosX = true;
+                disablePosX = false;
             }
         }
     }
@@ -398,11 +406,10 @@ public class UseThisOneTrack14 : UnityEngine.MonoBehaviour
 
     public virtual void GUI2SetTrack(Notification notification)
     {
-        // Ignored while hidden, sliding or locked, so a hidden button keeps its old selection
-        // until it is shown again.
-        if (tURNFALSE && !lOCKED)
+        // The selection is always kept; a locked button redraws it when it unlocks.
+        wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.data));
+        if (!lOCKED)
         {
-            wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.data));
             GUI2SetUp();
         }
     }
