@@ -175,7 +175,10 @@ public class UseThisOneTrack16 : MonoBehaviour
 		{
 			
 			if (guiTexture.color.a > 0)
-				MA = true;			
+			{
+				MB = false;
+				MA = true;
+			}
 		}
 		
 		else if (A > 0)
@@ -207,6 +210,7 @@ public class UseThisOneTrack16 : MonoBehaviour
 			 else if (guiTexture.enabled == on)
 			 {
 			 	MB = true;
+			 	MA = false;
 			 }
 			 
 			 
@@ -225,7 +229,10 @@ public class UseThisOneTrack16 : MonoBehaviour
 		{
 			
 			if (guiTexture.color.a > 0)
-				MA = true;			
+			{
+				MB = false;
+				MA = true;
+			}
 		}
 		
 		else if (A > 0)
@@ -254,6 +261,7 @@ public class UseThisOneTrack16 : MonoBehaviour
 			 else if (guiTexture.enabled == on)
 			 {
 			 	MB = true;
+			 	MA = false;
 			 }
 			 
 		}
@@ -449,10 +457,8 @@ private int SetIDButton;
 	public virtual void GUI2SetTrack(Notification TestObjectButton)
 	{
 		
-		// A selection change is applied only while the button is active, so hidden buttons keep
-		// their old artwork.
-		if (Working && !Locked2){
-			SetIDButton = System.Convert.ToInt32(TestObjectButton.data);
+		SetIDButton = System.Convert.ToInt32(TestObjectButton.data);
+		if (!Locked2){
 			GUI2SetUp();
 		}
 	}
