@@ -166,7 +166,10 @@ public class UseThisOneTrack17 : MonoBehaviour
 		{
 			
 			if (guiTexture.color.a > 0)
-				MA = true;			
+			{
+				MA = true;
+				MB = false;
+			}
 		}
 		
 		else if (A > 0)
@@ -198,6 +201,7 @@ public class UseThisOneTrack17 : MonoBehaviour
 			 else if (guiTexture.enabled == on)
 			 {
 			 	MB = true;
+			 	MA = false;
 			 }
 			 
 			 
@@ -215,7 +219,10 @@ public class UseThisOneTrack17 : MonoBehaviour
 		{
 			
 			if (guiTexture.color.a > 0)
-				MA = true;			
+			{
+				MA = true;
+				MB = false;
+			}
 		}
 		
 		else if (A > 0)
@@ -244,6 +251,7 @@ public class UseThisOneTrack17 : MonoBehaviour
 			 else if (guiTexture.enabled == on)
 			 {
 			 	MB = true;
+			 	MA = false;
 			 }
 			 
 		}
@@ -428,9 +436,9 @@ public virtual void Locked()
 private int SetIDButton;
 	public virtual void GUI2SetTrack(Notification TestObjectButton)
 	{
-		// Locked or hidden buttons ignore selection changes.
-		if (Working && !Locked2){
-			SetIDButton = System.Convert.ToInt32(TestObjectButton.data);
+		// A locked button keeps its padlock until it unlocks.
+		SetIDButton = System.Convert.ToInt32(TestObjectButton.data);
+		if (!Locked2){
 			GUI2SetUp();
 		}
 	}
