@@ -171,12 +171,14 @@ public class UseThisOneTrack20 : MonoBehaviour
 			if(guiTexture.color.a > 0f)
 				{
 					goback = true;
+					goback1 = false;
 				}		
 		}
 		else
 		{
 			if(distanceC > 0)////FADEIN-INITIALIZATION////
 			{
+				goback = false;
 				if(!(guiTexture.enabled))
 				{
 					guiTexture.enabled=true;
@@ -209,6 +211,7 @@ public class UseThisOneTrack20 : MonoBehaviour
 				if(guiTexture.color.a > 0f)
 				{
 					goback = true;
+					goback1 = false;
 				}
 			}
 		else
@@ -216,6 +219,7 @@ public class UseThisOneTrack20 : MonoBehaviour
 
 			if(distanceC > 0)
 			{ 
+				goback = false;
 				if(!(guiTexture.enabled))
 				{
 					guiTexture.enabled=true;
@@ -426,11 +430,9 @@ public class UseThisOneTrack20 : MonoBehaviour
 
 	public virtual void GUI2SetTrack(Notification notification)
 	{
-		// A selection notification is dropped while locked or inactive, so tracktoysee can go
-		// stale until the next one arrives.
-		if(start && !locked)
+		tracktoysee = RuntimeServices.UnboxInt32(notification.data);
+		if(!locked)
 		{
-			tracktoysee = RuntimeServices.UnboxInt32(notification.data);
 			GUI2SetUp();
 		}
 		
