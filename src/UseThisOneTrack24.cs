@@ -180,8 +180,10 @@ public class UseThisOneTrack24 : UnityEngine.MonoBehaviour {
 		// ignored.
 		movPos = System.Convert.ToSingle(note.data);
 		if(movPos == 0){
-			if(this.guiTexture.color.a > 0)
-				On = true;		
+			if(this.guiTexture.color.a > 0){
+				On = true;
+				Moves = false;
+			}
 		}
 		else if(movPos > 0){
 			if(!(guiTexture.enabled)){
@@ -194,8 +196,10 @@ public class UseThisOneTrack24 : UnityEngine.MonoBehaviour {
 				Working = true;
 				LockedTexture = true;
 			}
-			if(guiTexture.enabled == no)
+			if(guiTexture.enabled == no){
+				On = false;
 				Moves = true;
+			}
 		}
 	}
 	
@@ -203,8 +207,10 @@ public class UseThisOneTrack24 : UnityEngine.MonoBehaviour {
 		bool no = true;
 		movPos = System.Convert.ToSingle(note.data);
 		if(movPos == 0){
-			if(this.guiTexture.color.a > 0)
-				On = true;		
+			if(this.guiTexture.color.a > 0){
+				On = true;
+				Moves = false;
+			}
 		}
 		else if(movPos > 0){
 			if(!(guiTexture.enabled)){
@@ -217,8 +223,10 @@ public class UseThisOneTrack24 : UnityEngine.MonoBehaviour {
 				Working = true;
 				LockedTexture = true;
 			}
-			if(guiTexture.enabled == no)
+			if(guiTexture.enabled == no){
+				On = false;
 				Moves = true;
+			}
 		}
 	}
 	
@@ -350,8 +358,8 @@ public class UseThisOneTrack24 : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void GUI2SetTrack(Notification note) {
-		if(Working && !workTex){
-			selectTrack = System.Convert.ToInt32(note.data);
+		selectTrack = System.Convert.ToInt32(note.data);
+		if(!workTex){
 			GUI2SetUp();
 		}
 	}
