@@ -268,6 +268,7 @@ public class UseThisOneTrack25 : MonoBehaviour {
 			if ( guiTexture.color.a > 0 ) {
 				
 				fadeOut = true;
+				startB = false;
 				
 			}
 		}
@@ -291,6 +292,7 @@ public class UseThisOneTrack25 : MonoBehaviour {
 				
 				// If the button is already showing, it only re-arms the fade-in, which completes
 				// at once at 0.5 alpha and then triggers Movement toward the new target.
+				fadeOut = false;
 				startB = true;
 				
 				
@@ -306,6 +308,7 @@ public class UseThisOneTrack25 : MonoBehaviour {
 			if ( guiTexture.color.a > 0 ) {
 				
 				fadeOut = true;
+				startB = false;
 				
 			}
 		}
@@ -328,6 +331,7 @@ public class UseThisOneTrack25 : MonoBehaviour {
 			else if ( guiTexture.enabled == true ) {
 				
 				startB = true;
+				fadeOut = false;
 				
 				
 			}
@@ -580,11 +584,12 @@ public class UseThisOneTrack25 : MonoBehaviour {
 		
 		
 		
-		if ( visibleCheck == true && isLocked == false ) { 
+		trackBouth = RuntimeServices.UnboxInt32(notDic.data);
+		
+		if ( isLocked == false ) { 
 			
-			// A new selection is accepted only by a visible, unlocked button. Hidden buttons keep
-			// their old trackBouth until they are checked again.
-			trackBouth = RuntimeServices.UnboxInt32(notDic.data);
+			// Every button stores the new selection. Only an unlocked button refreshes its
+			// texture here.
 			
 			GUI2SetUp();
 			
