@@ -144,7 +144,10 @@ public class UseThisOneTrack27 : MonoBehaviour
 		if (_nextPixelInsetX == 0)
 		{
 			if (guiTexture.color.a > 0)
+			{
 				_moveTitle = true;
+				_moveOut = false;
+			}
 		}
 		else if (_nextPixelInsetX > 0)
 			if (!guiTexture.enabled)
@@ -161,7 +164,10 @@ public class UseThisOneTrack27 : MonoBehaviour
 				_turnOn = true;
 			}
 			else if (guiTexture.enabled == flag)
+			{
 				_moveOut = true;
+				_moveTitle = false;
+			}
 	}
 	public virtual  void MoveAheadTrackB27 (Notification n)
 	{
@@ -170,7 +176,10 @@ public class UseThisOneTrack27 : MonoBehaviour
 		if (_nextPixelInsetX == 0)
 		{
 			if (guiTexture.color.a > 0)
+			{
 				_moveTitle = true;
+				_moveOut = false;
+			}
 		}
 		else if (_nextPixelInsetX > 0)
 			if (!guiTexture.enabled)
@@ -185,7 +194,10 @@ public class UseThisOneTrack27 : MonoBehaviour
 				_turnOn = true;
 			}
 			else if (guiTexture.enabled == flag)
+			{
 				_moveOut = true;
+				_moveTitle = false;
+			}
 	}
 	public virtual  void CountT (Notification n)
 	{
@@ -333,14 +345,14 @@ public class UseThisOneTrack27 : MonoBehaviour
 			_bougth = false;
 	}
 	/// <summary>
-	/// The selection is only taken while the button is in place and unlocked. Otherwise a selection
-	/// made elsewhere is missed until GUI2SetCheck runs again.
+	/// The selection is always stored. The artwork is only redrawn while the button is unlocked;
+	/// a locked button redraws from the stored selection when it unlocks.
 	/// </summary>
 	public virtual  void GUI2SetTrack (Notification n)
 	{
-		if (_moveIn && !_Selected)
+		_trackSelected = RuntimeServices.UnboxInt32(n.data);
+		if (!_Selected)
 		{
-			_trackSelected = RuntimeServices.UnboxInt32(n.data);
 			GUI2SetUp();
 		}
 	}
