@@ -229,8 +229,9 @@ public class UseThisOneTrack4 : MonoBehaviour
 			}
 			else if (base.guiTexture.enabled == flag)
 			{
-				// If the button is already enabled, interactive and visible are left as they are
-				// and only the fade-in is re-run.
+				// If the button is already enabled, interactive and visible are left as they are,
+				// any fade-out is cancelled and the fade-in is re-run.
+				fadingOut = false;
 				fadingIn = true;
 			}
 		}
@@ -262,6 +263,7 @@ public class UseThisOneTrack4 : MonoBehaviour
 			}
 			else if (base.guiTexture.enabled == flag)
 			{
+				fadingOut = false;
 				fadingIn = true;
 			}
 		}
@@ -452,14 +454,13 @@ public class UseThisOneTrack4 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ignored while the button is hidden, sliding or locked, so its selectedTrack can lag behind
-	/// the real selection until it is shown again.
+	/// The selection is always kept; a locked button redraws it when it unlocks.
 	/// </summary>
 	public virtual void GUI2SetTrack(Notification a)
 	{
-		if (interactive && !isLocked)
+		selectedTrack = RuntimeServices.UnboxInt32(a.data);
+		if (!isLocked)
 		{
-			selectedTrack = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}
