@@ -217,6 +217,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 			}
 			else if (base.guiTexture.enabled == flag)
 			{
+				fadingOut = false;
 				fadingIn = true;
 			}
 		}
@@ -248,6 +249,7 @@ public class UseThisOneTrack6 : MonoBehaviour
 			}
 			else if (base.guiTexture.enabled == flag)
 			{
+				fadingOut = false;
 				fadingIn = true;
 			}
 		}
@@ -428,14 +430,13 @@ public class UseThisOneTrack6 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ignored unless the button is interactive and unlocked, so a hidden button keeps its old
-	/// selection.
+	/// The selection is always kept; only an unlocked button redraws it.
 	/// </summary>
 	public virtual void GUI2SetTrack(Notification a)
 	{
-		if (interactive && !isLocked)
+		selectedTrack = RuntimeServices.UnboxInt32(a.data);
+		if (!isLocked)
 		{
-			selectedTrack = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}
