@@ -122,7 +122,10 @@ if(gotoP1 == true)
 	position = Convert.ToSingle(notification.data);
 if(position == 0)
 	if(guiTexture.color.a > 0)
+	{
 		gotoP1 =true;
+		comeToP2 = false;
+	}
 	// A negative value neither fades out nor in, so the slot stays as it is.
 	if(position > 0)
 		{
@@ -141,6 +144,7 @@ if(position == 0)
 			if(guiTexture.enabled == restart)
 				{
 				comeToP2 = true;
+				gotoP1 = false;
 				}
 		
 		}
@@ -152,7 +156,10 @@ if(position == 0)
 	position = Convert.ToSingle(notification.data);
 if(position == 0)
 	if(guiTexture.color.a > 0)
+	{
 		gotoP1 =true;
+		comeToP2 = false;
+	}
 	if(position > 0)
 		{
 		if(guiTexture.enabled == false)
@@ -168,6 +175,7 @@ if(position == 0)
 			if(guiTexture.enabled == restart)
 				{
 				comeToP2 = true;
+				gotoP1 = false;
 				}
 		
 		}

@@ -133,7 +133,10 @@ if(gotoP1 == true)
 	position = Convert.ToSingle(notification.data);
 if(position == 0)
 	if(guiTexture.color.a > 0)
+	{
 		gotoP1 =true;
+		comeToP2 = false;
+	}
 	if(position > 0)
 		{
 		if(guiTexture.enabled == false)
@@ -151,6 +154,7 @@ if(position == 0)
 			if(guiTexture.enabled == restart)
 				{
 				comeToP2 = true;
+				gotoP1 = false;
 				}
 		
 		}
@@ -162,7 +166,10 @@ if(position == 0)
 	position = Convert.ToSingle(notification.data);
 if(position == 0)
 	if(guiTexture.color.a > 0)
+	{
 		gotoP1 =true;
+		comeToP2 = false;
+	}
 	if(position > 0)
 		{
 		if(guiTexture.enabled == false)
@@ -178,6 +185,7 @@ if(position == 0)
 			if(guiTexture.enabled == restart)
 				{
 				comeToP2 = true;
+				gotoP1 = false;
 				}
 		
 		}

@@ -142,6 +142,7 @@ public class GetItNow5Track : MonoBehaviour
 			}
 			else if(guiTexture.enabled == true){
 				onScreen=true;
+				offScreen = false;
 			}
 		}
 	}
@@ -163,6 +164,7 @@ public class GetItNow5Track : MonoBehaviour
 			}
 			else if(guiTexture.enabled == true){
 				onScreen=true;
+				offScreen = false;
 			}
 		}
 	}
@@ -301,8 +303,8 @@ public class GetItNow5Track : MonoBehaviour
 			pressBought=false;
 	}
 	public virtual void GUI2SetTrack (Notification info)		{
-		if(bought && !unLocked){
-			selected = System.Convert.ToInt32(info.data);
+		selected = System.Convert.ToInt32(info.data);
+		if(!unLocked){
 			GUI2SetUp();
 		}
 

@@ -79,6 +79,7 @@ public class Track01 : MonoBehaviour {
         // does nothing.
         targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
+            fadingIn = false;
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
             // A disabled image is re-enabled at alpha 0, so it fades in from invisible rather than
@@ -89,6 +90,7 @@ public class Track01 : MonoBehaviour {
                 color.a = 0;
                 guiTexture.color = color;
             }
+            fadingOut = false;
             fadingIn = true;
         }
     }
@@ -96,6 +98,7 @@ public class Track01 : MonoBehaviour {
     public void MoveAheadTrackI1(Notification notification) {
         targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
+            fadingIn = false;
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
             if (!guiTexture.enabled) {
@@ -104,6 +107,7 @@ public class Track01 : MonoBehaviour {
                 color.a = 0;
                 guiTexture.color = color;
             }
+            fadingOut = false;
             fadingIn = true;
         }
     }

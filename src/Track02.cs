@@ -73,6 +73,7 @@ public class Track02 : MonoBehaviour {
     public void MoveBackTrackI2(Notification notification) {
         targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
+            fadingIn = false;
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
             if (!guiTexture.enabled) {
@@ -81,6 +82,7 @@ public class Track02 : MonoBehaviour {
                 color.a = 0;
                 guiTexture.color = color;
             }
+            fadingOut = false;
             fadingIn = true;
         }
     }
@@ -88,6 +90,7 @@ public class Track02 : MonoBehaviour {
     public void MoveAheadTrackI2(Notification notification) {
         targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
+            fadingIn = false;
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
             if (!guiTexture.enabled) {
@@ -96,6 +99,7 @@ public class Track02 : MonoBehaviour {
                 color.a = 0;
                 guiTexture.color = color;
             }
+            fadingOut = false;
             fadingIn = true;
         }
     }

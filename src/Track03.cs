@@ -78,6 +78,7 @@ public class Track03 : MonoBehaviour {
     public void MoveBackTrackI3(Notification notification) {
         targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
+            fadingIn = false;
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
             if (!guiTexture.enabled) {
@@ -86,6 +87,7 @@ public class Track03 : MonoBehaviour {
                 color.a = 0;
                 guiTexture.color = color;
             }
+            fadingOut = false;
             fadingIn = true;
         }
     }
@@ -93,6 +95,7 @@ public class Track03 : MonoBehaviour {
     public void MoveAheadTrackI3(Notification notification) {
         targetX = RuntimeServices.UnboxSingle(notification.data);
         if (targetX == 0) {
+            fadingIn = false;
             if (guiTexture.color.a > 0) fadingOut = true;
         } else if (targetX > 0) {
             if (!guiTexture.enabled) {
@@ -101,6 +104,7 @@ public class Track03 : MonoBehaviour {
                 color.a = 0;
                 guiTexture.color = color;
             }
+            fadingOut = false;
             fadingIn = true;
         }
     }

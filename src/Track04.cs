@@ -143,6 +143,7 @@ public class Track04 : MonoBehaviour
 			if (base.guiTexture.color.a > 0)
             {
 				_down = true;
+				_up = false;
 			}
 		}
         else if (_target > 0)
@@ -161,6 +162,7 @@ public class Track04 : MonoBehaviour
             else if (base.guiTexture.enabled)
             {
 				_up = true;
+				_down = false;
 			}
 		}
 	}
@@ -173,6 +175,7 @@ public class Track04 : MonoBehaviour
 			if (base.guiTexture.color.a > 0)
             {
 				_down = true;
+				_up = false;
 			}
 		}
         else if (_target > 0)
@@ -189,6 +192,7 @@ public class Track04 : MonoBehaviour
             else if (base.guiTexture.enabled)
             {
 				_up = true;
+				_down = false;
 			}
 		}
 	}

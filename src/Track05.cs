@@ -133,6 +133,7 @@ public class Track05 : MonoBehaviour
 			if (base.guiTexture.color.a > 0)
             {
 				_down = true;
+				_up = false;
 			}
 		}
         else if (_target > 0)
@@ -148,6 +149,7 @@ public class Track05 : MonoBehaviour
 			}
             else if (base.guiTexture.enabled)
             {
+				_down = false;
 				_up = true;
 			}
 		}
@@ -161,6 +163,7 @@ public class Track05 : MonoBehaviour
 			if (base.guiTexture.color.a > 0)
             {
 				_down = true;
+				_up = false;
 			}
 		}
         else if (_target > 0)
@@ -169,6 +172,7 @@ public class Track05 : MonoBehaviour
             {
 				// Inside this branch enabled is always true, so this simply sets _up.
 				_up = base.guiTexture.enabled;
+				_down = false;
             }
             else if (!base.guiTexture.enabled)
             {

@@ -134,6 +134,7 @@ public class Track06 : MonoBehaviour
 			if (base.guiTexture.color.a > 0)
             {
 				_down = true;
+				_up = false;
 			}
 		}
         else if (_target > 0)
@@ -152,6 +153,7 @@ public class Track06 : MonoBehaviour
             else if (base.guiTexture.enabled)
             {
 				_up = true;
+				_down = false;
 			}
 		}
 	}
@@ -164,6 +166,7 @@ public class Track06 : MonoBehaviour
 			if (base.guiTexture.color.a > 0)
             {
 				_down = true;
+				_up = false;
 			}
 		}
         else if (_target > 0)
@@ -180,6 +183,7 @@ public class Track06 : MonoBehaviour
             else if (base.guiTexture.enabled)
             {
 				_up = true;
+				_down = false;
 			}
 		}
 	}

@@ -142,8 +142,10 @@ public class Track08 : MonoBehaviour {
 		// after fading in.
 		if (positionI8 == 0) {
 
-			if (guiTexture.color.a > 0)
+			if (guiTexture.color.a > 0) {
 				fadeOut = true;
+				fadeIn = false;
+			}
 
 		} else if (positionI8 > 0) {
 			
@@ -156,8 +158,10 @@ public class Track08 : MonoBehaviour {
 				guiTexture.color = tempColor;
 				fadeIn = true;
 				
-			} else if (guiTexture.enabled == true)
+			} else if (guiTexture.enabled == true) {
 				fadeIn = true;
+				fadeOut = false;
+			}
 		}
 	}
 
@@ -169,8 +173,10 @@ public class Track08 : MonoBehaviour {
 		
 		if (positionI8 == 0) {
 			
-			if (guiTexture.color.a > 0)
+			if (guiTexture.color.a > 0) {
 				fadeOut = true;
+				fadeIn = false;
+			}
 			
 		} else if (positionI8 > 0) {
 			
@@ -183,8 +189,10 @@ public class Track08 : MonoBehaviour {
 				guiTexture.color = tempColor;
 				fadeIn = true;
 				
-			} else if (guiTexture.enabled == true)
+			} else if (guiTexture.enabled == true) {
 				fadeIn = true;
+				fadeOut = false;
+			}
 		}
 	}
 

@@ -138,8 +138,10 @@ public class Track09 : MonoBehaviour {
 				// signal.
 				if (positionX == 0) {
 
-					if (guiTexture.color.a > 0)
+					if (guiTexture.color.a > 0) {
 						fadeOut = true;
+						fadeIn = false;
+					}
 
 				} else if (positionX > 0) {
 					
@@ -151,8 +153,10 @@ public class Track09 : MonoBehaviour {
 						guiTexture.color = tempColor;
 						fadeIn = true;
 						
-					} else if (guiTexture.enabled == true)
+					} else if (guiTexture.enabled == true) {
 						fadeIn = true;
+						fadeOut = false;
+					}
 				}
 	}
 
@@ -161,8 +165,10 @@ public class Track09 : MonoBehaviour {
 				
 				if (positionX == 0) {
 					
-					if (guiTexture.color.a > 0)
+					if (guiTexture.color.a > 0) {
 						fadeOut = true;
+						fadeIn = false;
+					}
 					
 				} else if (positionX > 0) {
 					
@@ -176,8 +182,10 @@ public class Track09 : MonoBehaviour {
 						guiTexture.color = tempColor;
 						fadeIn = true;
 						
-					} else if (guiTexture.enabled == true)
+					} else if (guiTexture.enabled == true) {
 						fadeIn = true;
+						fadeOut = false;
+					}
 				}
 	}
 

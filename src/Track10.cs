@@ -135,6 +135,7 @@ public class Track10 : MonoBehaviour
             if (GetComponent<GUITexture>().color.a > 0)
             {
                 fadeOut = true;
+                fadeIn = false;
             }
         }
         else if (targetX > 0)
@@ -152,6 +153,7 @@ public class Track10 : MonoBehaviour
             else if (GetComponent<GUITexture>().enabled == enabledState)
             {
                 fadeIn = true;
+                fadeOut = false;
             }
         }
     }
@@ -164,6 +166,7 @@ public class Track10 : MonoBehaviour
             if (GetComponent<GUITexture>().color.a > 0)
             {
                 fadeOut = true;
+                fadeIn = false;
             }
         }
         else if (targetX > 0)
@@ -180,6 +183,7 @@ public class Track10 : MonoBehaviour
             else if (GetComponent<GUITexture>().enabled == enabledState)
             {
                 fadeIn = true;
+                fadeOut = false;
             }
         }
     }

@@ -132,6 +132,7 @@ public class Track11 : MonoBehaviour
             if (GetComponent<GUITexture>().color.a > 0)
             {
                 fadeOut = true;
+                fadeIn = false;
             }
         }
         else if (targetX > 0)
@@ -149,6 +150,7 @@ public class Track11 : MonoBehaviour
             else if (GetComponent<GUITexture>().enabled == enabledState)
             {
                 fadeIn = true;
+                fadeOut = false;
             }
         }
     }
@@ -161,6 +163,7 @@ public class Track11 : MonoBehaviour
             if (GetComponent<GUITexture>().color.a > 0)
             {
                 fadeOut = true;
+                fadeIn = false;
             }
         }
         else if (targetX > 0)
@@ -177,6 +180,7 @@ public class Track11 : MonoBehaviour
             else if (GetComponent<GUITexture>().enabled == enabledState)
             {
                 fadeIn = true;
+                fadeOut = false;
             }
         }
     }

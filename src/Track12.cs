@@ -127,6 +127,7 @@ public class Track12 : MonoBehaviour
             if (GetComponent<GUITexture>().color.a > 0)
             {
                 fadeOut = true;
+                fadeIn = false;
             }
         }
         else if (targetX > 0)
@@ -144,6 +145,7 @@ public class Track12 : MonoBehaviour
             else if (GetComponent<GUITexture>().enabled == enabledState)
             {
                 fadeIn = true;
+                fadeOut = false;
             }
         }
     }
@@ -156,6 +158,7 @@ public class Track12 : MonoBehaviour
             if (GetComponent<GUITexture>().color.a > 0)
             {
                 fadeOut = true;
+                fadeIn = false;
             }
         }
         else if (targetX > 0)
@@ -172,6 +175,7 @@ public class Track12 : MonoBehaviour
             else if (GetComponent<GUITexture>().enabled == enabledState)
             {
                 fadeIn = true;
+                fadeOut = false;
             }
         }
     }

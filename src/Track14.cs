@@ -141,6 +141,7 @@ public class Track14 : MonoBehaviour
 			if (guiTexture.color.a > 0f)
 			{
 				ScrollDown = true;
+				ScrollUp = false;
 			}
 		}
 		else
@@ -162,6 +163,7 @@ public class Track14 : MonoBehaviour
 			else if (guiTexture.enabled == flag)
 			{
 				ScrollUp = true;
+				ScrollDown = false;
 			}
 		}
 	}
@@ -175,6 +177,7 @@ public class Track14 : MonoBehaviour
 			if (guiTexture.color.a > 0f)
 			{
 				ScrollDown = true;
+				ScrollUp = false;
 			}
 		}
 		else
@@ -195,6 +198,7 @@ public class Track14 : MonoBehaviour
 			else if (guiTexture.enabled == flag)
 			{
 				ScrollUp = true;
+				ScrollDown = false;
 			}
 		}
 	}

@@ -138,6 +138,7 @@ public class Track15 : MonoBehaviour
 			if (guiTexture.color.a > 0f)
 			{
 				ScrollDown = true;
+				ScrollUp = false;
 			}
 		}
 		else
@@ -158,6 +159,7 @@ public class Track15 : MonoBehaviour
 			else if (guiTexture.enabled == flag)
 			{
 				ScrollUp = true;
+				ScrollDown = false;
 			}
 		}
 	}
@@ -172,6 +174,7 @@ public class Track15 : MonoBehaviour
 			if (guiTexture.color.a > 0f)
 			{
 				ScrollDown = true;
+				ScrollUp = false;
 			}
 		}
 		else
@@ -192,6 +195,7 @@ public class Track15 : MonoBehaviour
 			else if (guiTexture.enabled == flag)
 			{
 				ScrollUp = true;
+				ScrollDown = false;
 			}
 		}
 	}

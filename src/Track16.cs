@@ -177,6 +177,7 @@ public class Track16 : MonoBehaviour
 			if(guiTexture.color.a > 0)
 			{
 				hide = true;
+				show = false;
 			}
 		}
 		else if(moveToPosition > 0)
@@ -196,6 +197,7 @@ public class Track16 : MonoBehaviour
 			else if(guiTexture.enabled == true)
 			{
 				show = true;
+				hide = false;
 			}
 		}
 	}
@@ -208,6 +210,7 @@ public class Track16 : MonoBehaviour
 			if(guiTexture.color.a > 0)
 			{
 				hide = true;
+				show = false;
 			}
 		}
 		else if(moveToPosition > 0)
@@ -225,6 +228,7 @@ public class Track16 : MonoBehaviour
 			else if(guiTexture.enabled == true)
 			{
 				show = true;
+				hide = false;
 			}
 		}
 	}

@@ -164,6 +164,7 @@ public class Track17 : MonoBehaviour
 			if(guiTexture.color.a > 0)
 			{
 				hide = true;
+				show = false;
 			}
 		}
 		else if(moveToPosition > 0)
@@ -183,6 +184,7 @@ public class Track17 : MonoBehaviour
 			else if(guiTexture.enabled == true)
 			{
 				show = true;
+				hide = false;
 			}
 		}
 	}
@@ -195,6 +197,7 @@ public class Track17 : MonoBehaviour
 			if(guiTexture.color.a > 0)
 			{
 				hide = true;
+				show = false;
 			}
 		}
 		else if(moveToPosition > 0)
@@ -212,6 +215,7 @@ public class Track17 : MonoBehaviour
 			else if(guiTexture.enabled == true)
 			{
 				show = true;
+				hide = false;
 			}
 		}
 	}

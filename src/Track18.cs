@@ -160,6 +160,7 @@ public class Track18 : MonoBehaviour
 			if(guiTexture.color.a > 0)
 			{
 				hide = true;
+				show = false;
 			}
 		}
 		else if(moveToPosition > 0)
@@ -177,6 +178,7 @@ public class Track18 : MonoBehaviour
 			else if(guiTexture.enabled == true)
 			{
 				show = true;
+				hide = false;
 			}
 		}
 	}
@@ -189,6 +191,7 @@ public class Track18 : MonoBehaviour
 			if(guiTexture.color.a > 0)
 			{
 				hide = true;
+				show = false;
 			}
 		}
 		else if(moveToPosition > 0)
@@ -206,6 +209,7 @@ public class Track18 : MonoBehaviour
 			else if(guiTexture.enabled == true)
 			{
 				show = true;
+				hide = false;
 			}
 		}
 	}

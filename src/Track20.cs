@@ -109,8 +109,10 @@ public void MoveBackTrackI20 (Notification a) {
     bool Bool = true;
         MovePosition = System.Convert.ToSingle(a.data);
         if (MovePosition == 0) {
-            if (guiTexture.color.a > 0)
+            if (guiTexture.color.a > 0) {
                 StartAnim = true;
+                EndAnim = false;
+            }
         } else if (MovePosition > 0) {
             if (guiTexture.enabled == false) {
                 guiTexture.enabled = true;
@@ -121,8 +123,10 @@ public void MoveBackTrackI20 (Notification a) {
                 EndAnim = true;
                 }
             else
-                if (guiTexture.enabled == Bool)
+                if (guiTexture.enabled == Bool) {
                     EndAnim = true;
+                    StartAnim = false;
+                }
 
             }
 }
@@ -131,8 +135,10 @@ public void MoveAheadTrackI20 (Notification a) {
     bool Bool = true;
         MovePosition = System.Convert.ToSingle(a.data);
         if (MovePosition == 0) {
-            if (guiTexture.color.a > 0)
+            if (guiTexture.color.a > 0) {
                 StartAnim = true;
+                EndAnim = false;
+            }
         } else if (MovePosition > 0) {
             if (guiTexture.enabled == false) {
                 guiTexture.enabled = true;
@@ -143,8 +149,10 @@ public void MoveAheadTrackI20 (Notification a) {
                 EndAnim = true;
             }
             else
-                if (guiTexture.enabled == Bool)
+                if (guiTexture.enabled == Bool) {
                     EndAnim = true;
+                    StartAnim = false;
+                }
         }
 }
 

@@ -110,8 +110,10 @@ public void MoveBackTrackI21 (Notification a) {
     bool Bool = true;
         MovePosition = System.Convert.ToSingle(a.data);
         if (MovePosition == 0) {
-            if (guiTexture.color.a > 0)
+            if (guiTexture.color.a > 0) {
                 StartAnim = true;
+                EndAnim = false;
+            }
         } else if (MovePosition > 0) {
             if (guiTexture.enabled == false) {
                 guiTexture.enabled = true;
@@ -122,8 +124,10 @@ public void MoveBackTrackI21 (Notification a) {
                 EndAnim = true;
                 }
             else
-                if (guiTexture.enabled == Bool)
+                if (guiTexture.enabled == Bool) {
                     EndAnim = true;
+                    StartAnim = false;
+                }
 
             }
 }
@@ -132,8 +136,10 @@ public void MoveAheadTrackI21 (Notification a) {
     bool Bool = true;
         MovePosition = System.Convert.ToSingle(a.data);
         if (MovePosition == 0) {
-            if (guiTexture.color.a > 0)
+            if (guiTexture.color.a > 0) {
                 StartAnim = true;
+                EndAnim = false;
+            }
         } else if (MovePosition > 0) {
             if (guiTexture.enabled == false) {
                 guiTexture.enabled = true;
@@ -144,8 +150,10 @@ public void MoveAheadTrackI21 (Notification a) {
                 EndAnim = true;
             }
             else
-                if (guiTexture.enabled == Bool)
+                if (guiTexture.enabled == Bool) {
                     EndAnim = true;
+                    StartAnim = false;
+                }
 
             }
 }

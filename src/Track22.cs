@@ -132,6 +132,7 @@ public class Track22 : MonoBehaviour
 			if (guiTexture.color.a > 0) 
 			{
 				MoveBackT = true;
+				MoveAheadT = false;
 			}
 		} else if (currentX > 0)
 		{
@@ -148,6 +149,7 @@ public class Track22 : MonoBehaviour
 			}else if(guiTexture.enabled == flag)
 			{
 				MoveAheadT = true;
+				MoveBackT = false;
 			}
 		}
 		}
@@ -160,6 +162,7 @@ public class Track22 : MonoBehaviour
 			if (guiTexture.color.a > 0) 
 			{
 				MoveBackT = true;
+				MoveAheadT = false;
 			}
 		} else if (currentX > 0)
 		{
@@ -174,6 +177,7 @@ public class Track22 : MonoBehaviour
 			}else if(guiTexture.enabled == flag)
 			{
 				MoveAheadT = true;
+				MoveBackT = false;
 			}
 		}
 		}

@@ -126,6 +126,7 @@ public class Track24 : MonoBehaviour
 				if (guiTexture.color.a > 0) 
 				{
 					MoveBackT = true;
+					MoveAheadT = false;
 				}
 			} else if (currentX > 0)
 			{
@@ -141,6 +142,7 @@ public class Track24 : MonoBehaviour
 				}else if(guiTexture.enabled == flag)
 				{
 					MoveAheadT = true;
+					MoveBackT = false;
 				}
 			}
 		}
@@ -154,6 +156,7 @@ public class Track24 : MonoBehaviour
 				if (guiTexture.color.a > 0) 
 				{
 					MoveBackT = true;
+					MoveAheadT = false;
 				}
 			} else if (currentX > 0)
 			{
@@ -168,6 +171,7 @@ public class Track24 : MonoBehaviour
 				}else if(guiTexture.enabled == flag)
 				{
 					MoveAheadT = true;
+					MoveBackT = false;
 				}
 			}
 		}

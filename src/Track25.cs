@@ -131,6 +131,7 @@ public virtual void MoveBackTrackI25(Notification notification)
         // Exact float compare: only a sent 0 counts as the hide request.
         if(_movePosition == 0)
         {
+            _enableEffect = false;
             // Fade-out only starts when something is visible, so a hidden tile stays hidden.
             if(transform.guiTexture.color.a > 0)
             {
@@ -139,6 +140,7 @@ public virtual void MoveBackTrackI25(Notification notification)
         }
         else if(_movePosition > 0)
         {
+            _fadeIn = false;
             if(!transform.guiTexture.enabled)
             {
                 // Re-enabling from hidden resets alpha to 0 so the fade-in starts from transparent
@@ -161,6 +163,7 @@ public virtual void MoveAheadTrackI25(Notification notification)
         _movePosition = Convert.ToSingle(notification.data);
         if(_movePosition == 0)
         {
+            _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
                 _fadeIn = true;
@@ -168,6 +171,7 @@ public virtual void MoveAheadTrackI25(Notification notification)
         }
         else if(_movePosition > 0)
         {
+            _fadeIn = false;
             if(!transform.guiTexture.enabled)
             {
                 transform.guiTexture.enabled = t;

@@ -131,7 +131,10 @@ public class UseThisOneBike1 : MonoBehaviour
         // that x.
         GoalPosition = RuntimeServices.UnboxSingle(notification.data);
         if (GoalPosition == 0 && guiTexture.color.a > 0)
+        {
             Depressed_ = true;
+            NotDepressed__ = false;
+        }
         if (GoalPosition > 0)
         {
             if (!guiTexture.enabled)
@@ -147,14 +150,20 @@ public class UseThisOneBike1 : MonoBehaviour
             // This runs even after the block above enabled the texture, so NotDepressed__ is set
             // on both paths.
             if (guiTexture.enabled)
+            {
                 NotDepressed__ = true;
+                Depressed_ = false;
+            }
         }
     }
     public void MoveAheadBikeB1(Notification notification)
     {
         GoalPosition = RuntimeServices.UnboxSingle(notification.data);
         if (GoalPosition == 0 && guiTexture.color.a > 0)
+        {
             Depressed_ = true;
+            NotDepressed__ = false;
+        }
         if (GoalPosition > 0)
         {
             if (!guiTexture.enabled)
@@ -168,7 +177,10 @@ public class UseThisOneBike1 : MonoBehaviour
                 ButtonWork = true;
             }
             if (guiTexture.enabled)
+            {
                 NotDepressed__ = true;
+                Depressed_ = false;
+            }
         }
     }
     /// <summary>

@@ -166,6 +166,7 @@ public class UseThisOneBike4 : MonoBehaviour {
 			if(GetComponent<GUITexture>().color.a > 0)
 			{
 				isFocusedAnim = true;
+				isUnFocused = false;
 			}
 		}
 		if(myNewPositionX > 0)
@@ -185,6 +186,7 @@ public class UseThisOneBike4 : MonoBehaviour {
 			if(GetComponent<GUITexture>().enabled == true1)
 			{
 				isUnFocused = true;
+				isFocusedAnim = false;
 			}
 		}
 	}
@@ -197,6 +199,7 @@ public class UseThisOneBike4 : MonoBehaviour {
 			if(GetComponent<GUITexture>().color.a > 0)
 			{
 				isFocusedAnim = true;
+				isUnFocused = false;
 			}
 		}
 		if(myNewPositionX > 0)
@@ -216,6 +219,7 @@ public class UseThisOneBike4 : MonoBehaviour {
 			if(GetComponent<GUITexture>().enabled == true1)
 			{
 				isUnFocused = true;
+				isFocusedAnim = false;
 			}
 		}
 	}

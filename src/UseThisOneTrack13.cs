@@ -170,7 +170,7 @@ public class UseThisOneTrack13 : MonoBehaviour
   {
     bool equal = true;
     dpp = RuntimeServices.UnboxSingle(N.data);
-    if(dpp==0){if(!(guiTexture.color.a <= 0))
+    if(dpp==0){GUIstay = false; if(!(guiTexture.color.a <= 0))
     GUI1=true;}
     else
     if(!(dpp <= 0))
@@ -188,14 +188,17 @@ public class UseThisOneTrack13 : MonoBehaviour
       workingon=true;
     }
     else if(guiTexture.enabled==equal)
-    GUIstay = true;
+    {
+      GUI1 = false;
+      GUIstay = true;
+    }
   }
 
   public void MoveAheadTrackB13(Notification N)
   {
     bool equal = true;
     dpp = RuntimeServices.UnboxSingle(N.data);
-    if(dpp==0){if(!(guiTexture.color.a <= 0))
+    if(dpp==0){GUIstay = false; if(!(guiTexture.color.a <= 0))
     GUI1=true;}
     else if(!(dpp <= 0))
     if(!guiTexture.enabled)
@@ -212,7 +215,10 @@ public class UseThisOneTrack13 : MonoBehaviour
       workingon=true;
     }
     else if(guiTexture.enabled==equal)
-    GUIstay = true;
+    {
+      GUI1 = false;
+      GUIstay = true;
+    }
   }
 
 
@@ -427,15 +433,13 @@ public class UseThisOneTrack13 : MonoBehaviour
   }
 
   /// <summary>
-  /// Updates the selection only while this button is visible and unlocked. Otherwise the
-  /// notification is ignored.
+  /// Always keeps the selection; the texture is redrawn only while this button is unlocked.
   /// </summary>
   public void GUI2SetTrack(Notification N)
   {
-    if(LockedImageOn)
+    selected = RuntimeServices.UnboxInt32(N.data);
     if(IsLocked==false)
     {
-      selected = RuntimeServices.UnboxInt32(N.data);
       GUI2SetUp();
     }
   }

@@ -154,7 +154,10 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
         if (posX == 0)
         {
             if (this.guiTexture.color.a > 0)
+            {
                 disablePosX = true;
+                enablePosX = false;
+            }
         }
         else if (posX > 0)
         {
@@ -172,6 +175,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
             else if (((UnityEngine.Behaviour)this.guiTexture).enabled == enabledState)
             {
                 enablePosX = true;
+                disablePosX = false;
             }
         }
     }
@@ -186,7 +190,10 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
         if (posX == 0)
         {
             if (this.guiTexture.color.a > 0)
+            {
                 disablePosX = true;
+                enablePosX = false;
+            }
         }
         else if (posX > 0)
         {
@@ -204,6 +211,7 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
             else if (((UnityEngine.Behaviour)this.guiTexture).enabled == enabledState)
             {
                 enablePosX = true;
+                disablePosX = false;
             }
         }
     }
@@ -368,10 +376,9 @@ public class UseThisOneTrack15 : UnityEngine.MonoBehaviour
 
     public virtual void GUI2SetTrack(Notification notification)
     {
-        // Selection changes are ignored while the button is hidden, sliding or locked.
-        if (tURNFALSE && !lOCKED)
+        wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.data));
+        if (!lOCKED)
         {
-            wORKINGKET = ((int)RuntimeServices.UnboxInt32(notification.data));
             GUI2SetUp();
         }
     }

@@ -167,6 +167,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 			if (!(((UnityEngine.Component)this).guiTexture.color.a <= 0.0f))
 			{
 				fadingOut = true;
+				fadingIn = false;
 			}
 		}
 		else if (!(targetX <= 0))
@@ -187,6 +188,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 			else if (((UnityEngine.Behaviour)((UnityEngine.Component)this).guiTexture).enabled == isOn)
 			{
 				fadingIn = true;
+				fadingOut = false;
 			}
 		}
 	}
@@ -203,6 +205,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 			if (!(((UnityEngine.Component)this).guiTexture.color.a <= 0.0f))
 			{
 				fadingOut = true;
+				fadingIn = false;
 			}
 		}
 		else if (!(targetX <= 0))
@@ -221,6 +224,7 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 			else if (((UnityEngine.Behaviour)((UnityEngine.Component)this).guiTexture).enabled == isOn)
 			{
 				fadingIn = true;
+				fadingOut = false;
 			}
 		}
 	}
@@ -406,11 +410,9 @@ public class UseThisOneTrack18 : UnityEngine.MonoBehaviour
 
 	public virtual void GUI2SetTrack(Notification notification)
 	{
-		// A selection sent while the button is sliding, hidden or locked is dropped, so
-		// selectedTrack can lag until the next one.
-		if (active && !locked)
+		selectedTrack = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.data);
+		if (!locked)
 		{
-			selectedTrack = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(notification.data);
 			GUI2SetUp();
 		}
 	}

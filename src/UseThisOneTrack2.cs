@@ -204,6 +204,7 @@ public class UseThisOneTrack2 : MonoBehaviour
 				else if(guiTexture.enabled == true)
 				{
 					goback1 = true;
+					goback = false;
 				}
 			}	
 		}
@@ -241,6 +242,7 @@ public class UseThisOneTrack2 : MonoBehaviour
 				else if(guiTexture.enabled == true)
 				{
 					goback1 = true;
+					goback = false;
 				}
 			}	
 		}	

@@ -191,6 +191,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 			if (!(guiTexture.color.a <= 0f))
 			{
 				_swBack = true;
+				_swForward = false;
 			}
 		}
 		else if (!(_velocity <= 0f))
@@ -211,6 +212,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 			else if (guiTexture.enabled == on)
 			{
 				_swForward = true;
+				_swBack = false;
 			}
 		}
 	}
@@ -225,6 +227,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 			if (!(guiTexture.color.a <= 0f))
 			{
 				_swBack = true;
+				_swForward = false;
 			}
 		}
 		else if (!(_velocity <= 0f))
@@ -243,6 +246,7 @@ public class UseThisOneTrack21 : MonoBehaviour
 			else if (guiTexture.enabled == on)
 			{
 				_swForward = true;
+				_swBack = false;
 			}
 		}
 	}
@@ -430,11 +434,9 @@ public class UseThisOneTrack21 : MonoBehaviour
 
 	public virtual void GUI2SetTrack(Notification a)
 	{
-		if (_track && !_lck)
+		_texSelc = RuntimeServices.UnboxInt32(a.data);
+		if (!_lck)
 		{
-			// Only an idle, unlocked button takes the new selection. A button that is moving or
-			// hidden keeps its old _texSelc.
-			_texSelc = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}

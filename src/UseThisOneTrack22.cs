@@ -181,6 +181,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 			if (!(guiTexture.color.a <= 0f))
 			{
 				_swBack = true;
+				_swForward = false;
 			}
 		}
 		else if (!(_velocity <= 0f))
@@ -201,6 +202,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 			else if (guiTexture.enabled == on)
 			{
 				_swForward = true;
+				_swBack = false;
 			}
 		}
 	}
@@ -214,6 +216,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 			if (!(guiTexture.color.a <= 0f))
 			{
 				_swBack = true;
+				_swForward = false;
 			}
 		}
 		else if (!(_velocity <= 0f))
@@ -232,6 +235,7 @@ public class UseThisOneTrack22 : MonoBehaviour
 			else if (guiTexture.enabled == on)
 			{
 				_swForward = true;
+				_swBack = false;
 			}
 		}
 	}
@@ -410,9 +414,9 @@ public class UseThisOneTrack22 : MonoBehaviour
 
 	public virtual void GUI2SetTrack(Notification a)
 	{
-		if (_track && !_lck)
+		_texSelc = RuntimeServices.UnboxInt32(a.data);
+		if (!_lck)
 		{
-			_texSelc = RuntimeServices.UnboxInt32(a.data);
 			GUI2SetUp();
 		}
 	}

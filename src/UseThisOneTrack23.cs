@@ -188,8 +188,10 @@ public class UseThisOneTrack23 : UnityEngine.MonoBehaviour {
 		// value does nothing.
 		movPos = System.Convert.ToSingle(note.data);
 		if(movPos == 0){
-			if(this.guiTexture.color.a > 0)
-				On = true;		
+			if(this.guiTexture.color.a > 0){
+				On = true;
+				Moves = false;
+			}
 		}
 		else if(movPos > 0){
 			if(!(guiTexture.enabled)){
@@ -203,8 +205,10 @@ public class UseThisOneTrack23 : UnityEngine.MonoBehaviour {
 				LockedTexture = true;
 			}
 			// An already visible button only restarts the fade and slide toward the new target.
-			if(guiTexture.enabled == no)
+			if(guiTexture.enabled == no){
 				Moves = true;
+				On = false;
+			}
 		}
 	}
 	
@@ -212,8 +216,10 @@ public class UseThisOneTrack23 : UnityEngine.MonoBehaviour {
 		bool no = true;
 		movPos = System.Convert.ToSingle(note.data);
 		if(movPos == 0){
-			if(this.guiTexture.color.a > 0)
-				On = true;		
+			if(this.guiTexture.color.a > 0){
+				On = true;
+				Moves = false;
+			}
 		}
 		else if(movPos > 0){
 			if(!(guiTexture.enabled)){
@@ -226,8 +232,10 @@ public class UseThisOneTrack23 : UnityEngine.MonoBehaviour {
 				Working = true;
 				LockedTexture = true;
 			}
-			if(guiTexture.enabled == no)
+			if(guiTexture.enabled == no){
 				Moves = true;
+				On = false;
+			}
 		}
 	}
 	
@@ -369,8 +377,8 @@ public class UseThisOneTrack23 : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void GUI2SetTrack(Notification note) {
-		if(Working && !workTex){
-			selectTrack = System.Convert.ToInt32(note.data);
+		selectTrack = System.Convert.ToInt32(note.data);
+		if(!workTex){
 			GUI2SetUp();
 		}
 	}

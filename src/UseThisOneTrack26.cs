@@ -249,6 +249,7 @@ public class UseThisOneTrack26 : MonoBehaviour {
 			if ( guiTexture.color.a > 0 ) {
 				
 				fadeOut = true;
+				startB = false;
 				
 			}
 		}
@@ -271,6 +272,7 @@ public class UseThisOneTrack26 : MonoBehaviour {
 			else if ( guiTexture.enabled == true ) {
 				
 				startB = true;
+				fadeOut = false;
 				
 				
 			}
@@ -285,6 +287,7 @@ public class UseThisOneTrack26 : MonoBehaviour {
 			if ( guiTexture.color.a > 0 ) {
 				
 				fadeOut = true;
+				startB = false;
 				
 			}
 		}
@@ -307,6 +310,7 @@ public class UseThisOneTrack26 : MonoBehaviour {
 			else if ( guiTexture.enabled == true ) {
 				
 				startB = true;
+				fadeOut = false;
 				
 				
 			}
@@ -552,10 +556,11 @@ public class UseThisOneTrack26 : MonoBehaviour {
 	
 	public virtual void GUI2SetTrack ( Notification notDic ){
 		 
-		if ( visibleCheck == true && isLocked == false ) { 
+		trackBouth = RuntimeServices.UnboxInt32(notDic.data);
+		if ( isLocked == false ) { 
 			
-			// Only a visible, unlocked button takes the new selection.
-			trackBouth = RuntimeServices.UnboxInt32(notDic.data);
+			// Every button stores the new selection. Only an unlocked button refreshes its
+			// texture here.
 			
 			GUI2SetUp();
 			

@@ -141,7 +141,10 @@ public class UseThisOneTrack28 : MonoBehaviour
 		if (_nextPixelInsetX == 0)
 		{
 			if (guiTexture.color.a > 0)
+			{
 				_moveTitle = true;
+				_moveOut = false;
+			}
 		}
 		else if (_nextPixelInsetX > 0)
 			if (!guiTexture.enabled)
@@ -156,7 +159,10 @@ public class UseThisOneTrack28 : MonoBehaviour
 				_turnOn = true;
 			}
 			else if (guiTexture.enabled == flag)
+			{
 				_moveOut = true;
+				_moveTitle = false;
+			}
 	}
 	public virtual  void MoveAheadTrackB28 (Notification n)
 	{
@@ -165,7 +171,10 @@ public class UseThisOneTrack28 : MonoBehaviour
 		if (_nextPixelInsetX == 0)
 		{
 			if (guiTexture.color.a > 0)
+			{
 				_moveTitle = true;
+				_moveOut = false;
+			}
 		}
 		else if (_nextPixelInsetX > 0)
 			if (!guiTexture.enabled)
@@ -180,7 +189,10 @@ public class UseThisOneTrack28 : MonoBehaviour
 				_turnOn = true;
 			}
 			else if (guiTexture.enabled == flag)
+			{
 				_moveOut = true;
+				_moveTitle = false;
+			}
 	}
 	public virtual  void CountT (Notification n)
 	{
@@ -329,9 +341,9 @@ public class UseThisOneTrack28 : MonoBehaviour
 	}
 	public virtual  void GUI2SetTrack (Notification n)
 	{
-		if (_moveIn && !_Selected)
+		_trackSelected = RuntimeServices.UnboxInt32(n.data);
+		if (!_Selected)
 		{
-			_trackSelected = RuntimeServices.UnboxInt32(n.data);
 			GUI2SetUp();
 		}
 	}

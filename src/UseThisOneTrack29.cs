@@ -198,6 +198,7 @@ public class UseThisOneTrack29 : MonoBehaviour
         if(GetComponent<GUITexture>().color.a > 0)
         {
         fadingOut = true;
+        fadingIn = false;
         }
         }
         else if(targetX > 0)
@@ -218,6 +219,7 @@ public class UseThisOneTrack29 : MonoBehaviour
         else if(GetComponent<GUITexture>().enabled == isEnabled)
         {
         fadingIn = true;
+        fadingOut = false;
         }
         }
     }
@@ -231,6 +233,7 @@ public class UseThisOneTrack29 : MonoBehaviour
         if(GetComponent<GUITexture>().color.a > 0)
         {
         fadingOut = true;
+        fadingIn = false;
         }
         }
         else if(targetX > 0)
@@ -249,6 +252,7 @@ public class UseThisOneTrack29 : MonoBehaviour
         else if(GetComponent<GUITexture>().enabled == isEnabled)
         {
         fadingIn = true;
+        fadingOut = false;
         }
         }
     }
@@ -430,9 +434,9 @@ public class UseThisOneTrack29 : MonoBehaviour
 
     public virtual void GUI2SetTrack(Notification a)
     {
-        if(canPress && !locked)
-        {
         selectedTrack = RuntimeServices.UnboxInt32(a.data);
+        if(!locked)
+        {
         GUI2SetUp();
         }
     }

@@ -221,6 +221,7 @@ public class UseThisOneTrack3 : MonoBehaviour
         else if(GetComponent<GUITexture>().enabled == isEnabled)
         {
         fadingIn = true;
+        fadingOut = false;
         }
         }
     }
@@ -252,6 +253,7 @@ public class UseThisOneTrack3 : MonoBehaviour
         else if(GetComponent<GUITexture>().enabled == isEnabled)
         {
         fadingIn = true;
+        fadingOut = false;
         }
         }
     }
@@ -409,11 +411,10 @@ public class UseThisOneTrack3 : MonoBehaviour
 
     public virtual void GUI2SetTrack(Notification a)
     {
-        // A selection change is ignored while the button is locked, sliding or hidden, so its
-        // selected artwork can lag until GUI2SetUp runs again.
-        if(canPress && !locked)
-        {
+        // The selection is always kept; a locked button redraws it when it unlocks.
         selectedTrack = RuntimeServices.UnboxInt32(a.data);
+        if(!locked)
+        {
         GUI2SetUp();
         }
     }

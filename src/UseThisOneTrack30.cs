@@ -141,6 +141,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
+				yupWorking = false;
 			} 
 		}
 		else if (moveFromPos > 0) {
@@ -157,6 +158,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 			}
 			else if (guiTexture.enabled == enabledTrue) {
 				yupWorking = true;
+				pauseNow = false;
 			}
 			
 		}	
@@ -169,6 +171,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
+				yupWorking = false;
 			} 
 		}
 		else if (moveFromPos > 0) {
@@ -186,6 +189,7 @@ public class UseThisOneTrack30 : MonoBehaviour {
 			}
 			else if (guiTexture.enabled == enabledTrue) {
 				yupWorking = true;
+				pauseNow = false;
 			}
 			
 		}
@@ -351,11 +355,11 @@ public class UseThisOneTrack30 : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Only a visible, unlocked, resting button updates its playing state.
+	/// The playing state is always kept; only an unlocked button redraws it.
 	/// </summary>
 	public virtual void GUI2SetTrack (Notification notification){
-		if (thisOne && !lockTouch) {
-			nowPlaying = Convert.ToInt32(notification.data);
+		nowPlaying = Convert.ToInt32(notification.data);
+		if (!lockTouch) {
 			GUI2SetUp();
 		}
 	}

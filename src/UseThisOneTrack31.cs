@@ -150,6 +150,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
+				yupWorking = false;
 			} 
 		}
 		
@@ -171,6 +172,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 			}
 			if (guiTexture.enabled == enabledTrue) {
 				yupWorking = true;
+				pauseNow = false;
 			}
 			
 		}	
@@ -183,6 +185,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 		if (moveFromPos == 0) {
 			if (guiTexture.color.a > 0) {
 				pauseNow = true;
+				yupWorking = false;
 			} 
 		}
 		
@@ -202,6 +205,7 @@ public class UseThisOneTrack31 : MonoBehaviour {
 			}
 			if (guiTexture.enabled == enabledTrue) {
 				yupWorking = true;
+				pauseNow = false;
 			}
 			
 		}
@@ -385,11 +389,11 @@ public class UseThisOneTrack31 : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// A selection notice is ignored while the button is hidden, sliding or locked.
+	/// The selection is always kept; only an unlocked button redraws it.
 	/// </summary>
 	public virtual void GUI2SetTrack (Notification notification){
-		if (thisOne && !lockTouch) {
-			nowPlaying = Convert.ToInt32(notification.data);
+		nowPlaying = Convert.ToInt32(notification.data);
+		if (!lockTouch) {
 			GUI2SetUp();
 		}
 	}

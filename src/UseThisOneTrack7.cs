@@ -230,6 +230,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
 				transp = true;
+				opac = false;
 			}
 		}
 	}
@@ -261,6 +262,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
 				transp = true;
+				opac = false;
 			}
 		}
 	}
@@ -440,11 +442,9 @@ public class UseThisOneTrack7 : MonoBehaviour
 
 	public virtual void GUI2SetTrack(Notification noti)
 	{
-		if (tTouch && !locked)
+		trackSelected = RuntimeServices.UnboxInt32(noti.data);
+		if (!locked)
 		{
-			// Accepted only while the button is visible, idle and unlocked. Otherwise a selection
-			// change is not reflected in the artwork until a later refresh.
-			trackSelected = RuntimeServices.UnboxInt32(noti.data);
 			GUI2SetUp();
 		}
 	}

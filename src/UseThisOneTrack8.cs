@@ -221,6 +221,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
 				transp = true;
+				opac = false;
 			}
 		}
 	}
@@ -252,6 +253,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
 				transp = true;
+				opac = false;
 			}
 		}
 	}
@@ -425,11 +427,9 @@ public class UseThisOneTrack8 : MonoBehaviour
 
 	public virtual void GUI2SetTrack(Notification noti)
 	{
-		if (tTouch && !locked)
+		trackSelected = RuntimeServices.UnboxInt32(noti.data);
+		if (!locked)
 		{
-			// Ignored while hidden, sliding or locked, so the artwork can lag the selection until
-			// a later refresh.
-			trackSelected = RuntimeServices.UnboxInt32(noti.data);
 			GUI2SetUp();
 		}
 	}

@@ -281,6 +281,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 				else if (GetComponent<GUITexture>().enabled == leatherTrousers)
 					{
 						hide = true;
+						Hidden = false;
 					}
 			}
 	}
@@ -326,6 +327,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 				else if (GetComponent<GUITexture>().enabled == bigName)
 					{
 						hide = true;
+						Hidden = false;
 					}
 			}
 	}
@@ -568,9 +570,9 @@ public class UseThisOneTrack9 : MonoBehaviour
 
 	public virtual void  GUI2SetTrack(Notification note)
 	{
-		if ((working == true) && (tip == false))
+		selectedPic = RuntimeServices.UnboxInt32(note.data);
+		if (tip == false)
 		{
-			selectedPic = RuntimeServices.UnboxInt32(note.data);
 			
 			GUI2SetUp();
 		}

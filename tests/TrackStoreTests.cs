@@ -58,6 +58,19 @@ public class TrackStoreTests : SceneTest
 	}
 
 	[Fact]
+	public void AnArrowTappedWhileTheRememberedPageFadesInLeavesNoTileHalfShown()
+	{
+		PlayerPrefs.SetInt("TrackSelected", 6);
+		Store();
+		FrontArrowTrack front = Add<FrontArrowTrack>("Front");
+		Track04 four = Add<Track04>("Track04", typeof(GUITexture));
+		Host.Wait(0.2f);
+		Tap(front.guiTexture);
+		Host.Wait(3f);
+		Assert.False(four.guiTexture.enabled);
+	}
+
+	[Fact]
 	public void ALockedTrackAsksForThePreviousLevel()
 	{
 		Store();
@@ -86,6 +99,22 @@ public class TrackStoreTests : SceneTest
 		Tap(three.guiTexture);
 		Assert.Equal(3, PlayerPrefs.GetInt("TrackSelected"));
 		Assert.Equal("textureSelectedUp", three.guiTexture.texture.name);
+	}
+
+	[Fact]
+	public void AButtonPagedAwayTakesTheChoiceMadeMeanwhile()
+	{
+		for (int i = 2; i <= 6; i++) PlayerPrefs.SetInt("Track" + i, 1);
+		Store();
+		UseThisOneTrack3 three = Add<UseThisOneTrack3>("Use3");
+		UseThisOneTrack6 six = Add<UseThisOneTrack6>("Use6");
+		Host.Wait(0.2f);
+		Tap(three.guiTexture);
+		for (int page = 0; page < 3; page++) { Post("GoAheadTrack"); Host.Wait(3f); }
+		Tap(six.guiTexture);
+		for (int page = 0; page < 3; page++) { Post("GoBackTrack"); Host.Wait(3f); }
+		Assert.Equal(6, PlayerPrefs.GetInt("TrackSelected"));
+		Assert.Equal("textureBoughtUp", three.guiTexture.texture.name);
 	}
 
 	[Fact]
