@@ -49,7 +49,7 @@ static class Program
 		{
 			case "add": Add(w[1], w[2..]); break;
 			case "set": Set(Named(w[1]), Script(w[2]), w[3], w[4..]); break;
-			case "touch": Host.Touch(Number(w[1]), Number(w[2]), Enum.Parse<TouchPhase>(w[3], true)); Host.Frame(); break;
+			case "touch": Host.Touch(Number(w[1]), Number(w[2]), Enum.Parse<TouchPhase>(w[3], true), w.Length > 4 ? (int)Number(w[4]) : 0); Host.Frame(); break;
 			case "tilt": Host.Tilt(Number(w[1])); break;
 			case "enter": Host.Enter(Named(w[1])); break;
 			case "exit": Host.Exit(Named(w[1])); break;

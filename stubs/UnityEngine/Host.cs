@@ -113,8 +113,8 @@ namespace UnityEngine
 
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
-		/// <summary>One touch in the next frame, in screen pixels from the bottom left.</summary>
-		public static void Touch(float x, float y, TouchPhase phase) { nextTouches.Add(new Touch(new Vector2(x, y), phase, nextTouches.Count)); }
+		/// <summary>One touch in the next frame, in screen pixels from the bottom left, by the finger of that id (by default its place among the frame's touches).</summary>
+		public static void Touch(float x, float y, TouchPhase phase, int fingerId = -1) { nextTouches.Add(new Touch(new Vector2(x, y), phase, fingerId < 0 ? nextTouches.Count : fingerId)); }
 
 		/// <summary>The device's sideways tilt (Input.acceleration.x).</summary>
 		public static void Tilt(float x) { Input.acceleration = new Vector3(x, 0, 0); }

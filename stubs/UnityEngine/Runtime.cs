@@ -34,7 +34,7 @@ namespace UnityEngine
 
 		public Vector2 position { get { return at; } }
 		public TouchPhase phase { get { return touchPhase; } }
-		/// <summary>The touch's place among the frame's touches: a finger keeps its id while touches come in the same order.</summary>
+		/// <summary>The finger the host names, or the touch's place among the frame's touches.</summary>
 		public int fingerId { get { return finger; } }
 	}
 
