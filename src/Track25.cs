@@ -6,7 +6,7 @@ using Object = UnityEngine.Object;
 public class Track25 : MonoBehaviour
 {
     private float _movePosition;
-    private bool _fadeIn;
+    private bool _fadeOut;
     private bool _enableEffect;
     private bool _track;
     private float _leftPos;
@@ -47,7 +47,7 @@ public virtual void Start()
 /// </summary>
 public virtual void Update()
     {
-        if (_fadeIn)
+        if (_fadeOut)
             if (transform.guiTexture.color.a > 0)
             {
                 // Fades at 0.5 alpha per second, so going from 0.5 to 0 takes about one second.
@@ -60,7 +60,7 @@ public virtual void Update()
             {
                 // Clamps alpha to exactly 0 and hides the tile, since the last step can overshoot
                 // below zero.
-                _fadeIn = false;
+                _fadeOut = false;
                 var i = 0;
                 Color c = transform.guiTexture.color;
                 c.a = i;
@@ -135,12 +135,12 @@ public virtual void MoveBackTrackI25(Notification notification)
             // Fade-out only starts when something is visible, so a hidden tile stays hidden.
             if(transform.guiTexture.color.a > 0)
             {
-                _fadeIn = true;
+                _fadeOut = true;
             }
         }
         else if(_movePosition > 0)
         {
-            _fadeIn = false;
+            _fadeOut = false;
             if(!transform.guiTexture.enabled)
             {
                 // Re-enabling from hidden resets alpha to 0 so the fade-in starts from transparent
@@ -166,12 +166,12 @@ public virtual void MoveAheadTrackI25(Notification notification)
             _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
-                _fadeIn = true;
+                _fadeOut = true;
             }
         }
         else if(_movePosition > 0)
         {
-            _fadeIn = false;
+            _fadeOut = false;
             if(!transform.guiTexture.enabled)
             {
                 transform.guiTexture.enabled = t;

@@ -6,7 +6,7 @@ using Object = UnityEngine.Object;
 public class Track26 : MonoBehaviour
 {
     private float _movePosition;
-    private bool _fadeIn;
+    private bool _fadeOut;
     private bool _enableEffect;
     private bool _track;
     private float _leftPos;
@@ -42,7 +42,7 @@ public virtual void Start()
 /// </summary>
 public virtual void Update()
     {
-        if (_fadeIn)
+        if (_fadeOut)
             if (transform.guiTexture.color.a > 0)
             {
                 // Alpha drops 0.5 per second. From 0.5, the tile is hidden after about one second.
@@ -54,7 +54,7 @@ public virtual void Update()
             else if (transform.guiTexture.color.a <= 0)
             {
                 // Alpha is clamped to 0 after overshoot, then the tile is disabled.
-                _fadeIn = false;
+                _fadeOut = false;
                 var i = 0;
                 Color c = transform.guiTexture.color;
                 c.a = i;
@@ -126,12 +126,12 @@ public virtual void MoveBackTrackI26(Notification notification)
             _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
-                _fadeIn = true;
+                _fadeOut = true;
             }
         }
         else if(_movePosition > 0)
         {
-            _fadeIn = false;
+            _fadeOut = false;
             if(!transform.guiTexture.enabled)
             {
                 // Coming from hidden, alpha is reset to 0 so the fade-in is visible from
@@ -157,12 +157,12 @@ public virtual void MoveAheadTrackI26(Notification notification)
             _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
-                _fadeIn = true;
+                _fadeOut = true;
             }
         }
         else if(_movePosition > 0)
         {
-            _fadeIn = false;
+            _fadeOut = false;
             if(!transform.guiTexture.enabled)
             {
                 transform.guiTexture.enabled = t;

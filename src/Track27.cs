@@ -6,7 +6,7 @@ using Object = UnityEngine.Object;
 public class Track27 : MonoBehaviour
 {
     private float _movePosition;
-    private bool _fadeIn;
+    private bool _fadeOut;
     private bool _enableEffect;
     private bool _track;
     private float _leftPos;
@@ -43,7 +43,7 @@ public virtual void Start()
 /// </summary>
 public virtual void Update()
     {
-        if (_fadeIn)
+        if (_fadeOut)
             if (transform.guiTexture.color.a > 0)
             {
                 // Fade-out rate is 0.5 per second, so about one second from 0.5 to 0.
@@ -55,7 +55,7 @@ public virtual void Update()
             else if (transform.guiTexture.color.a <= 0)
             {
                 // Clamps overshoot to alpha 0 and disables drawing.
-                _fadeIn = false;
+                _fadeOut = false;
                 var i = 0;
                 Color c = transform.guiTexture.color;
                 c.a = i;
@@ -126,12 +126,12 @@ public virtual void MoveBackTrackI27(Notification notification)
             _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
-                _fadeIn = true;
+                _fadeOut = true;
             }
         }
         else if(_movePosition > 0)
         {
-            _fadeIn = false;
+            _fadeOut = false;
             if(!transform.guiTexture.enabled)
             {
                 // Resets alpha to 0 when re-showing, so the fade starts transparent.
@@ -156,12 +156,12 @@ public virtual void MoveAheadTrackI27(Notification notification)
             _enableEffect = false;
             if(transform.guiTexture.color.a > 0)
             {
-                _fadeIn = true;
+                _fadeOut = true;
             }
         }
         else if(_movePosition > 0)
         {
-            _fadeIn = false;
+            _fadeOut = false;
             if(!transform.guiTexture.enabled)
             {
                 transform.guiTexture.enabled = t;
