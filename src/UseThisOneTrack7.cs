@@ -35,9 +35,9 @@ public class UseThisOneTrack7 : MonoBehaviour
 
 	private float finalX;
 
-	private bool opac;
+	private bool fadingOut;
 
-	private bool transp;
+	private bool fadingIn;
 
 	private bool movement;
 
@@ -149,7 +149,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 		}
 		// Fading out takes priority over fading in. Alpha falls 0.5 per second, so a full 0.5
 		// takes about one second.
-		if (opac)
+		if (fadingOut)
 		{
 			if (GetComponent<GUITexture>().color.a > 0f)
 			{
@@ -160,7 +160,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 			}
 			else if (GetComponent<GUITexture>().color.a <= 0f)
 			{
-				opac = false;
+				fadingOut = false;
 				int num2 = 0;
 				Color color4 = GetComponent<GUITexture>().color;
 				float num3 = (color4.a = num2);
@@ -172,7 +172,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 				touched = false;
 			}
 		}
-		else if (transp)
+		else if (fadingIn)
 		{
 			// Fades up to 0.5 alpha only, not 1, and starts the slide only after the fade
 			// completes.
@@ -190,7 +190,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 				float num6 = (color10.a = num5);
 				Color color12 = (GetComponent<GUITexture>().color = color10);
 				movement = true;
-				transp = false;
+				fadingIn = false;
 			}
 		}
 		if (movement)
@@ -209,7 +209,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 		{
 			if (GetComponent<GUITexture>().color.a > 0f)
 			{
-				opac = true;
+				fadingOut = true;
 			}
 		}
 		else if (finalX > 0f)
@@ -223,14 +223,14 @@ public class UseThisOneTrack7 : MonoBehaviour
 				Color color = GetComponent<GUITexture>().color;
 				float num2 = (color.a = num);
 				Color color3 = (GetComponent<GUITexture>().color = color);
-				transp = true;
+				fadingIn = true;
 				tTouch = true;
 				touched = true;
 			}
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
-				transp = true;
-				opac = false;
+				fadingIn = true;
+				fadingOut = false;
 			}
 		}
 	}
@@ -243,7 +243,7 @@ public class UseThisOneTrack7 : MonoBehaviour
 		{
 			if (GetComponent<GUITexture>().color.a > 0f)
 			{
-				opac = true;
+				fadingOut = true;
 			}
 		}
 		else if (finalX > 0f)
@@ -255,14 +255,14 @@ public class UseThisOneTrack7 : MonoBehaviour
 				Color color = GetComponent<GUITexture>().color;
 				float num2 = (color.a = num);
 				Color color3 = (GetComponent<GUITexture>().color = color);
-				transp = true;
+				fadingIn = true;
 				tTouch = true;
 				touched = true;
 			}
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
-				transp = true;
-				opac = false;
+				fadingIn = true;
+				fadingOut = false;
 			}
 		}
 	}

@@ -35,9 +35,9 @@ public class UseThisOneTrack8 : MonoBehaviour
 
 	private float finalX;
 
-	private bool opac;
+	private bool fadingOut;
 
-	private bool transp;
+	private bool fadingIn;
 
 	private bool movement;
 
@@ -143,7 +143,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 		}
 		// Fading out takes priority. Alpha falls 0.5 per second, so about one second from 0.5 to
 		// 0.
-		if (opac)
+		if (fadingOut)
 		{
 			if (GetComponent<GUITexture>().color.a > 0f)
 			{
@@ -154,7 +154,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 			}
 			else if (GetComponent<GUITexture>().color.a <= 0f)
 			{
-				opac = false;
+				fadingOut = false;
 				int num2 = 0;
 				Color color4 = GetComponent<GUITexture>().color;
 				float num3 = (color4.a = num2);
@@ -166,7 +166,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 				touched = false;
 			}
 		}
-		else if (transp)
+		else if (fadingIn)
 		{
 			// Fades only to 0.5 alpha, then starts the slide.
 			if (GetComponent<GUITexture>().color.a < 0.5f)
@@ -183,7 +183,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 				float num6 = (color10.a = num5);
 				Color color12 = (GetComponent<GUITexture>().color = color10);
 				movement = true;
-				transp = false;
+				fadingIn = false;
 			}
 		}
 		if (movement)
@@ -201,7 +201,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 		{
 			if (GetComponent<GUITexture>().color.a > 0f)
 			{
-				opac = true;
+				fadingOut = true;
 			}
 		}
 		else if (finalX > 0f)
@@ -214,14 +214,14 @@ public class UseThisOneTrack8 : MonoBehaviour
 				Color color = GetComponent<GUITexture>().color;
 				float num2 = (color.a = num);
 				Color color3 = (GetComponent<GUITexture>().color = color);
-				transp = true;
+				fadingIn = true;
 				tTouch = true;
 				touched = true;
 			}
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
-				transp = true;
-				opac = false;
+				fadingIn = true;
+				fadingOut = false;
 			}
 		}
 	}
@@ -234,7 +234,7 @@ public class UseThisOneTrack8 : MonoBehaviour
 		{
 			if (GetComponent<GUITexture>().color.a > 0f)
 			{
-				opac = true;
+				fadingOut = true;
 			}
 		}
 		else if (finalX > 0f)
@@ -246,14 +246,14 @@ public class UseThisOneTrack8 : MonoBehaviour
 				Color color = GetComponent<GUITexture>().color;
 				float num2 = (color.a = num);
 				Color color3 = (GetComponent<GUITexture>().color = color);
-				transp = true;
+				fadingIn = true;
 				tTouch = true;
 				touched = true;
 			}
 			else if (GetComponent<GUITexture>().enabled == flag)
 			{
-				transp = true;
-				opac = false;
+				fadingIn = true;
+				fadingOut = false;
 			}
 		}
 	}

@@ -27,7 +27,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 	private AudioSource buttonPlay;
 	private float movePosition;
 	private bool Hidden;
-	private bool hide;
+	private bool showing;
 	private bool start;
 	private float Xpos;
 	private int priceP;
@@ -202,7 +202,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 				}
 		}
 		
-		else if (hide == true)
+		else if (showing == true)
 			{
 				// Fade-in stops at 0.5 alpha, not 1; the slide only starts once that level is
 				// reached.
@@ -229,7 +229,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 						
 						start = true;
 						
-						hide = false;
+						showing = false;
 					}
 			}
 		
@@ -270,7 +270,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 					
 					GetComponent<GUITexture>().color = AppearSpear;
 					
-					hide = true;
+					showing = true;
 					
 					working = true;
 					
@@ -280,7 +280,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 				
 				else if (GetComponent<GUITexture>().enabled == leatherTrousers)
 					{
-						hide = true;
+						showing = true;
 						Hidden = false;
 					}
 			}
@@ -317,7 +317,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 					
 					GetComponent<GUITexture>().color = AppearSpear;
 					
-					hide = true;
+					showing = true;
 					
 					working = true;
 					
@@ -326,7 +326,7 @@ public class UseThisOneTrack9 : MonoBehaviour
 				
 				else if (GetComponent<GUITexture>().enabled == bigName)
 					{
-						hide = true;
+						showing = true;
 						Hidden = false;
 					}
 			}
