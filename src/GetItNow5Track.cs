@@ -25,9 +25,9 @@ public class GetItNow5Track : MonoBehaviour
 	private float xPix;
 	private int switchCount;
 	private int nx;
-	private bool bought;
-	private bool unLocked;
-	private bool boughtB;
+	private bool clickable;
+	private bool locked;
+	private bool visible;
 	private int selected;
 	private int pBought;
 	private bool pressBought;
@@ -44,9 +44,9 @@ public class GetItNow5Track : MonoBehaviour
 		nx=1;
 		TimeT = 0;
 		xPix = guiTexture.pixelInset.x;
-		bought=false;
-		unLocked=true;
-		boughtB=false;
+		clickable=false;
+		locked=true;
+		visible=false;
 		NotificationCenter.DefaultCenter().AddObserver(this,"WorkingT");
 		NotificationCenter.DefaultCenter().AddObserver(this,"GUI2SetTrack");
 		selected=0;
@@ -67,26 +67,25 @@ public class GetItNow5Track : MonoBehaviour
 		for(int i=0;i<Input.touchCount;++i){
 			Touch touch=Input.GetTouch(i);
 			if(touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position)){
-				// bought means the button is settled and clickable; unLocked being true means
-				// track 4 has not been bought, so track 5 stays locked.
-				if(bought && !unLocked){
+				// locked stays true until track 4 is had, so track 5 stays locked.
+				if(clickable && !locked){
 					GUI2SetUp();
 				}
-				else if (unLocked && boughtB){
+				else if (locked && visible){
 					NotificationCenter.DefaultCenter().PostNotification(this,"LockedGUIV");
 					clickAudio.Play();
 				}
 			}
 			if(touch.phase == TouchPhase.Moved && guiTexture.HitTest(touch.position)){
-				if(bought && !unLocked){
+				if(clickable && !locked){
 					GUI2SetDown();
 				}
-				else if (unLocked && boughtB){
+				else if (locked && visible){
 					NotificationCenter.DefaultCenter().PostNotification(this,"LockedGUIV");
 				}
 			}
 			if(touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
-				if(bought && !unLocked){
+				if(clickable && !locked){
 					btnCount++;
 					clickAudio.Play();
 					// Sends 5 as the pressed track number.
@@ -104,8 +103,8 @@ public class GetItNow5Track : MonoBehaviour
 					Color c = guiTexture.color; c.a=0; guiTexture.color = c;
 					// When hidden, both flags clear so stray touches are ignored.
 					guiTexture.enabled=false;
-					bought=false;
-					boughtB=false;
+					clickable=false;
+					visible=false;
 				}
 			}  else if (onScreen) {
 				if (guiTexture.color.a < 0.5f) {
@@ -137,8 +136,8 @@ public class GetItNow5Track : MonoBehaviour
 				guiTexture.enabled=true;
 				Color c = guiTexture.color; c.a=0; guiTexture.color = c;
 				onScreen=true;
-				bought=true;
-				boughtB=true;
+				clickable=true;
+				visible=true;
 			}
 			else if(guiTexture.enabled == true){
 				onScreen=true;
@@ -159,8 +158,8 @@ public class GetItNow5Track : MonoBehaviour
 				guiTexture.enabled=true;
 				Color c = guiTexture.color; c.a=0; guiTexture.color = c;
 				onScreen=true;
-				bought=true;
-				boughtB=true;
+				clickable=true;
+				visible=true;
 			}
 			else if(guiTexture.enabled == true){
 				onScreen=true;
@@ -185,7 +184,7 @@ public class GetItNow5Track : MonoBehaviour
 				xPix=guiTexture.pixelInset.x-Time.deltaTime*250;
 				Rect i = guiTexture.pixelInset; i.x = xPix; guiTexture.pixelInset = i;
 				xPix=guiTexture.pixelInset.x;
-				bought=false;
+				clickable=false;
 			}
 				else if(xPix <= TimeT){
 				// Snaps to the target exactly so overshoot from a large frame step never remains.
@@ -194,7 +193,7 @@ public class GetItNow5Track : MonoBehaviour
 				clicked=false;
 				xPix=TimeT;
 				nx=switchCount;
-				bought=true;
+				clickable=true;
 			}
 		}
 		else if(switchCount < nx)
@@ -203,7 +202,7 @@ public class GetItNow5Track : MonoBehaviour
 				xPix=guiTexture.pixelInset.x+Time.deltaTime*250;
 				Rect i = guiTexture.pixelInset; i.x = xPix; guiTexture.pixelInset = i;
 				xPix=guiTexture.pixelInset.x;
-				bought=false;
+				clickable=false;
 			}
 				else if(xPix >= TimeT){
 				float pos2x=TimeT;
@@ -211,7 +210,7 @@ public class GetItNow5Track : MonoBehaviour
 				clicked=false;
 				xPix=TimeT;
 				nx=switchCount;
-				bought=true;
+				clickable=true;
 			}
 		}
 		else if(switchCount == nx)
@@ -246,8 +245,8 @@ public class GetItNow5Track : MonoBehaviour
 	}
 	public virtual void WorkingT ()
 	{
-			if(boughtB)
-				bought=true;
+			if(visible)
+				clickable=true;
 	
 		
 	}
@@ -262,33 +261,33 @@ public class GetItNow5Track : MonoBehaviour
 		pandaBought = System.Convert.ToInt32(info.data);
 		// A count of 4 or more unlocks this track.
 		if(pandaBought >= 4){
-			unLocked=false;
+			locked=false;
 			GUI2SetUp();
 		}
 		else{
 			guiTexture.texture = LockedSprite;
-			unLocked=true;
+			locked=true;
 		}
 		
 	}
 	public virtual void LockedB ()		{
 		if(PlayerPrefs.GetInt("Track4")==1){
-			unLocked=false;
+			locked=false;
 			GUI2SetUp();
 		}
 		else{
 			guiTexture.texture = LockedSprite;
-			unLocked=true;
+			locked=true;
 		}		
 	}
 	public virtual void Locked ()		{
 		if(PlayerPrefs.GetInt("Track4")==1){
-			unLocked=false;
+			locked=false;
 			GUI2SetUp();
 		}
 		else{
 			guiTexture.texture = LockedSprite;
-			unLocked=true;
+			locked=true;
 		}		
 	}
 	public virtual void GUI2SetCheckBought ()
@@ -304,7 +303,7 @@ public class GetItNow5Track : MonoBehaviour
 	}
 	public virtual void GUI2SetTrack (Notification info)		{
 		selected = System.Convert.ToInt32(info.data);
-		if(!unLocked){
+		if(!locked){
 			GUI2SetUp();
 		}
 
