@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J8-J10: the bike carousel, buying bikes 5 and 6, the driver and the colours.</summary>
+/// <summary>The bike carousel, buying bikes 5 and 6, the driver and the colours.</summary>
 public class BikeStoreTests : SceneTest
 {
 	[Fact]

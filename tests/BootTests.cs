@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1: the boot scene seeds the settings on a first launch and opens the menu.</summary>
+/// <summary>The boot scene seeds the settings on a first launch and opens the menu.</summary>
 public class BootTests : SceneTest
 {
 	[Fact]

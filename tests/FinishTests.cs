@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J19-J21: the timer and its splits, the finish and the best time, the finish screen.</summary>
+/// <summary>The timer and its splits, the finish and the best time, the finish screen.</summary>
 public class FinishTests : SceneTest
 {
 	/// <summary>A race under way on track 1 (stored best 20 s): the timer started and play begun.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4: the how-to-play pages, their arrows and the close button.</summary>
+/// <summary>The how-to-play pages, their arrows and the close button.</summary>
 public class HowToPlayTests : SceneTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J5: the leaderboard and achievements buttons, through the service stand-in.</summary>
+/// <summary>The leaderboard and achievements buttons, through the service stand-in.</summary>
 public class LeaderboardTests : SceneTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J6: the social buttons open their addresses.</summary>
+/// <summary>The social buttons open their addresses.</summary>
 public class LinkTests : SceneTest
 {
 	[Fact]

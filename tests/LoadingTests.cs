@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J2: the loading scenes move on to the next scene, and the loading overlays come and go.</summary>
+/// <summary>The loading scenes move on to the next scene, and the loading overlays come and go.</summary>
 public class LoadingTests : SceneTest
 {
 	[Fact]

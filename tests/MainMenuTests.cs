@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J3: the main menu's buttons lead on, and its pictures fit the screen.</summary>
+/// <summary>The main menu's buttons lead on, and its pictures fit the screen.</summary>
 public class MainMenuTests : SceneTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J25: the older selection screen. Nothing in the game posts the level, track, driver and bike
+/// The older selection screen. Nothing in the game posts the level, track, driver and bike
 /// choices these scripts wait for (CheckLevel, TrackLevel, DriverSelected, BikeSelected, Test), so
 /// the tests post them as the missing pickers would.
 /// </summary>

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J22-J24: the pause panel, the crash and game over, the track triggers and helpers.</summary>
+/// <summary>The pause panel, the crash and game over, the track triggers and helpers.</summary>
 public class PauseCrashTests : SceneTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J15-J18: the countdown, the controls, riding the bikes and the speed shown.</summary>
+/// <summary>The countdown, the controls, riding the bikes and the speed shown.</summary>
 public class RaceTests : SceneTest
 {
 	static int Shown(GetSpeed label)

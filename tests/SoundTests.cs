@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J7: the mute buttons write Music and Audio (1 off, 2 on), and the sounds obey them.</summary>
+/// <summary>The mute buttons write Music and Audio (1 off, 2 on), and the sounds obey them.</summary>
 public class SoundTests : SceneTest
 {
 	static bool Playing(Component c, int index = 0)

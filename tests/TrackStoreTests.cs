@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J11-J14: the track carousel, unlocking and choosing, buying tracks and packs, starting a race.</summary>
+/// <summary>The track carousel, unlocking and choosing, buying tracks and packs, starting a race.</summary>
 public class TrackStoreTests : SceneTest
 {
 	const float LeftSlot = 140f, RightSlot = 679.2f;
