@@ -45,9 +45,7 @@ public class BestTime : MonoBehaviour
 		this.selectedTrack = PlayerPrefs.GetInt("TrackSelected");
 		this.trackKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.selectedTrack.ToString()), "BestTime");
 		this.guiText.enabled = true;
-		bool flag = PlayerPrefs.HasKey(this.trackKey);
-		bool flag2 = flag;
-		if (flag2)
+		if (PlayerPrefs.HasKey(this.trackKey))
 		{
 			this.trackToSave = PlayerPrefs.GetFloat(this.trackKey);
 		}

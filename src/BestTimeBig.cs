@@ -40,9 +40,7 @@ public class BestTimeBig : MonoBehaviour
 		this.selectedTrack = PlayerPrefs.GetInt("TrackSelected");
 		this.trackKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.selectedTrack.ToString()), "BestTime");
 		this.guiText.enabled = true;
-		bool flag = PlayerPrefs.HasKey(this.trackKey);
-		bool flag2 = flag;
-		if (flag2)
+		if (PlayerPrefs.HasKey(this.trackKey))
 		{
 			this.trackToSave = PlayerPrefs.GetFloat(this.trackKey);
 		}
@@ -64,9 +62,7 @@ public class BestTimeBig : MonoBehaviour
 
 	public virtual void TexturePosition()
 	{
-		bool flag = Screen.width > 1024;
-		bool flag2 = flag;
-		if (flag2)
+		if (Screen.width > 1024)
 		{
 			this.guiText.enabled = true;
 		}

@@ -39,9 +39,7 @@ public class BestTimeSmall : MonoBehaviour
 		this.selectedTrack = PlayerPrefs.GetInt("TrackSelected");
 		this.trackKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.selectedTrack.ToString()), "BestTime");
 		this.guiText.enabled = true;
-		bool flag = PlayerPrefs.HasKey(this.trackKey);
-		bool flag2 = flag;
-		if (flag2)
+		if (PlayerPrefs.HasKey(this.trackKey))
 		{
 			this.trackToSave = PlayerPrefs.GetFloat(this.trackKey);
 		}
@@ -63,9 +61,7 @@ public class BestTimeSmall : MonoBehaviour
 
 	public virtual void TexturePosition()
 	{
-		bool flag = Screen.width > 480;
-		bool flag2 = flag;
-		if (flag2)
+		if (Screen.width > 480)
 		{
 			this.guiText.enabled = false;
 			UnityEngine.Object.Destroy(this.gameObject);

@@ -53,59 +53,39 @@ public class Brakes : MonoBehaviour
 	{
 		// turnOn is set only by Accelerate, Refresh and invisible, so no brake input is read
 		// before the first Accelerate.
-		bool flag = this.turnOn;
-		bool flag2 = flag;
-		if (flag2)
+		if (this.turnOn)
 		{
 			int num = 0;
 			int touchCount = Input.touchCount;
 			while (num < touchCount)
 			{
 				Touch touch = Input.GetTouch(num);
-				bool flag3 = touch.phase == TouchPhase.Began;
-				bool flag4 = flag3;
-				if (flag4)
+				if (touch.phase == TouchPhase.Began)
 				{
-					bool flag5 = touch.position.x < this.leftScreen;
-					bool flag6 = flag5;
-					if (flag6)
+					if (touch.position.x < this.leftScreen)
 					{
-						bool flag7 = touch.position.y < this.releaseYButton;
-						bool flag8 = flag7;
-						if (flag8)
+						if (touch.position.y < this.releaseYButton)
 						{
 							this.brakeInt++;
 							NotificationCenter.DefaultCenter().PostNotification(this, "Brakes", this.brakesValue);
 						}
 					}
 				}
-				bool flag9 = touch.phase == TouchPhase.Moved;
-				bool flag10 = flag9;
-				if (flag10)
+				if (touch.phase == TouchPhase.Moved)
 				{
-					bool flag11 = touch.position.x < this.leftScreen;
-					bool flag12 = flag11;
-					if (flag12)
+					if (touch.position.x < this.leftScreen)
 					{
-						bool flag13 = touch.position.y < this.releaseYButton;
-						bool flag14 = flag13;
-						if (flag14)
+						if (touch.position.y < this.releaseYButton)
 						{
 							NotificationCenter.DefaultCenter().PostNotification(this, "Brakes", this.brakesValue);
 						}
 					}
 				}
-				bool flag15 = touch.phase == TouchPhase.Stationary;
-				bool flag16 = flag15;
-				if (flag16)
+				if (touch.phase == TouchPhase.Stationary)
 				{
-					bool flag17 = touch.position.x < this.leftScreen;
-					bool flag18 = flag17;
-					if (flag18)
+					if (touch.position.x < this.leftScreen)
 					{
-						bool flag19 = touch.position.y < this.releaseYButton;
-						bool flag20 = flag19;
-						if (flag20)
+						if (touch.position.y < this.releaseYButton)
 						{
 							NotificationCenter.DefaultCenter().PostNotification(this, "Brakes", this.brakesValue);
 						}
@@ -119,24 +99,18 @@ public class Brakes : MonoBehaviour
 	public virtual void Accelerate()
 	{
 		// turnOff is true only until the first Accelerate, so later calls do nothing.
-		bool flag = this.turnOff;
-		bool flag2 = flag;
-		if (flag2)
+		if (this.turnOff)
 		{
 			this.turnOn = true;
 			this.turnOff = false;
 			// pressed is set to true only for bikes 5 and 6.
-			bool flag3 = PlayerPrefs.GetInt("BikeChosen") == 5;
-			bool flag4 = flag3;
-			if (flag4)
+			if (PlayerPrefs.GetInt("BikeChosen") == 5)
 			{
 				this.pressed = true;
 			}
 			else
 			{
-				bool flag5 = PlayerPrefs.GetInt("BikeChosen") == 6;
-				bool flag6 = flag5;
-				if (flag6)
+				if (PlayerPrefs.GetInt("BikeChosen") == 6)
 				{
 					this.pressed = true;
 				}
@@ -155,26 +129,18 @@ public class Brakes : MonoBehaviour
 	/// </summary>
 	public virtual void Refresh()
 	{
-		bool enabled = this.guiTexture.enabled;
-		bool flag = !enabled;
-		if (flag)
+		if (!this.guiTexture.enabled)
 		{
 			this.guiTexture.enabled = true;
-			bool flag2 = !this.turnOff;
-			bool flag3 = flag2;
-			if (flag3)
+			if (!this.turnOff)
 			{
-				bool flag4 = PlayerPrefs.GetInt("BikeChosen") == 5;
-				bool flag5 = flag4;
-				if (flag5)
+				if (PlayerPrefs.GetInt("BikeChosen") == 5)
 				{
 					this.pressed = true;
 				}
 				else
 				{
-					bool flag6 = PlayerPrefs.GetInt("BikeChosen") == 6;
-					bool flag7 = flag6;
-					if (flag7)
+					if (PlayerPrefs.GetInt("BikeChosen") == 6)
 					{
 						this.pressed = true;
 					}
@@ -196,21 +162,15 @@ public class Brakes : MonoBehaviour
 	public virtual void invisible()
 	{
 		this.guiTexture.enabled = true;
-		bool flag = !this.turnOff;
-		bool flag2 = flag;
-		if (flag2)
+		if (!this.turnOff)
 		{
-			bool flag3 = PlayerPrefs.GetInt("BikeChosen") == 5;
-			bool flag4 = flag3;
-			if (flag4)
+			if (PlayerPrefs.GetInt("BikeChosen") == 5)
 			{
 				this.pressed = true;
 			}
 			else
 			{
-				bool flag5 = PlayerPrefs.GetInt("BikeChosen") == 6;
-				bool flag6 = flag5;
-				if (flag6)
+				if (PlayerPrefs.GetInt("BikeChosen") == 6)
 				{
 					this.pressed = true;
 				}

@@ -83,9 +83,7 @@ public class FirstLoadingLevel : MonoBehaviour
 		// a random value.
 		while (this.y <= 30)
 		{
-			bool flag = this.y == 1;
-			bool flag2 = flag;
-			if (flag2)
+			if (this.y == 1)
 			{
 				// The key format must match the one built in the BestTime scripts' Compare. For
 				// example, y = 12 gives "Track12BestTime".
@@ -96,261 +94,203 @@ public class FirstLoadingLevel : MonoBehaviour
 			}
 			else
 			{
-				bool flag3 = this.y == 2;
-				bool flag4 = flag3;
-				if (flag4)
+				if (this.y == 2)
 				{
 					this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 					PlayerPrefs.SetFloat(this.txt, 134f);
 				}
 				else
 				{
-					bool flag5 = this.y == 3;
-					bool flag6 = flag5;
-					if (flag6)
+					if (this.y == 3)
 					{
 						this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 						PlayerPrefs.SetFloat(this.txt, 112.5f);
 					}
 					else
 					{
-						bool flag7 = this.y == 4;
-						bool flag8 = flag7;
-						if (flag8)
+						if (this.y == 4)
 						{
 							this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 							PlayerPrefs.SetFloat(this.txt, 122.88f);
 						}
 						else
 						{
-							bool flag9 = this.y == 5;
-							bool flag10 = flag9;
-							if (flag10)
+							if (this.y == 5)
 							{
 								this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 								PlayerPrefs.SetFloat(this.txt, 140f);
 							}
 							else
 							{
-								bool flag11 = this.y == 6;
-								bool flag12 = flag11;
-								if (flag12)
+								if (this.y == 6)
 								{
 									this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 									PlayerPrefs.SetFloat(this.txt, 120f);
 								}
 								else
 								{
-									bool flag13 = this.y == 7;
-									bool flag14 = flag13;
-									if (flag14)
+									if (this.y == 7)
 									{
 										this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 										PlayerPrefs.SetFloat(this.txt, 124.2f);
 									}
 									else
 									{
-										bool flag15 = this.y == 8;
-										bool flag16 = flag15;
-										if (flag16)
+										if (this.y == 8)
 										{
 											this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 											PlayerPrefs.SetFloat(this.txt, 144f);
 										}
 										else
 										{
-											bool flag17 = this.y == 9;
-											bool flag18 = flag17;
-											if (flag18)
+											if (this.y == 9)
 											{
 												this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 												PlayerPrefs.SetFloat(this.txt, 184f);
 											}
 											else
 											{
-												bool flag19 = this.y == 10;
-												bool flag20 = flag19;
-												if (flag20)
+												if (this.y == 10)
 												{
 													this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 													PlayerPrefs.SetFloat(this.txt, 188f);
 												}
 												else
 												{
-													bool flag21 = this.y == 11;
-													bool flag22 = flag21;
-													if (flag22)
+													if (this.y == 11)
 													{
 														this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 														PlayerPrefs.SetFloat(this.txt, 165f);
 													}
 													else
 													{
-														bool flag23 = this.y == 12;
-														bool flag24 = flag23;
-														if (flag24)
+														if (this.y == 12)
 														{
 															this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 															PlayerPrefs.SetFloat(this.txt, 120f);
 														}
 														else
 														{
-															bool flag25 = this.y == 13;
-															bool flag26 = flag25;
-															if (flag26)
+															if (this.y == 13)
 															{
 																this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																PlayerPrefs.SetFloat(this.txt, 140.88f);
 															}
 															else
 															{
-																bool flag27 = this.y == 14;
-																bool flag28 = flag27;
-																if (flag28)
+																if (this.y == 14)
 																{
 																	this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																	PlayerPrefs.SetFloat(this.txt, 150f);
 																}
 																else
 																{
-																	bool flag29 = this.y == 15;
-																	bool flag30 = flag29;
-																	if (flag30)
+																	if (this.y == 15)
 																	{
 																		this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																		PlayerPrefs.SetFloat(this.txt, 146f);
 																	}
 																	else
 																	{
-																		bool flag31 = this.y == 16;
-																		bool flag32 = flag31;
-																		if (flag32)
+																		if (this.y == 16)
 																		{
 																			this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																			PlayerPrefs.SetFloat(this.txt, 124.4f);
 																		}
 																		else
 																		{
-																			bool flag33 = this.y == 17;
-																			bool flag34 = flag33;
-																			if (flag34)
+																			if (this.y == 17)
 																			{
 																				this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																				PlayerPrefs.SetFloat(this.txt, 110f);
 																			}
 																			else
 																			{
-																				bool flag35 = this.y == 18;
-																				bool flag36 = flag35;
-																				if (flag36)
+																				if (this.y == 18)
 																				{
 																					this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																					PlayerPrefs.SetFloat(this.txt, 148f);
 																				}
 																				else
 																				{
-																					bool flag37 = this.y == 19;
-																					bool flag38 = flag37;
-																					if (flag38)
+																					if (this.y == 19)
 																					{
 																						this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																						PlayerPrefs.SetFloat(this.txt, 108.2f);
 																					}
 																					else
 																					{
-																						bool flag39 = this.y == 20;
-																						bool flag40 = flag39;
-																						if (flag40)
+																						if (this.y == 20)
 																						{
 																							this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																							PlayerPrefs.SetFloat(this.txt, 140f);
 																						}
 																						else
 																						{
-																							bool flag41 = this.y == 21;
-																							bool flag42 = flag41;
-																							if (flag42)
+																							if (this.y == 21)
 																							{
 																								this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																								PlayerPrefs.SetFloat(this.txt, 115f);
 																							}
 																							else
 																							{
-																								bool flag43 = this.y == 22;
-																								bool flag44 = flag43;
-																								if (flag44)
+																								if (this.y == 22)
 																								{
 																									this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																									PlayerPrefs.SetFloat(this.txt, 120.86f);
 																								}
 																								else
 																								{
-																									bool flag45 = this.y == 23;
-																									bool flag46 = flag45;
-																									if (flag46)
+																									if (this.y == 23)
 																									{
 																										this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																										PlayerPrefs.SetFloat(this.txt, 134.67f);
 																									}
 																									else
 																									{
-																										bool flag47 = this.y == 24;
-																										bool flag48 = flag47;
-																										if (flag48)
+																										if (this.y == 24)
 																										{
 																											this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																											PlayerPrefs.SetFloat(this.txt, 142.1f);
 																										}
 																										else
 																										{
-																											bool flag49 = this.y == 25;
-																											bool flag50 = flag49;
-																											if (flag50)
+																											if (this.y == 25)
 																											{
 																												this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																												PlayerPrefs.SetFloat(this.txt, 110.55f);
 																											}
 																											else
 																											{
-																												bool flag51 = this.y == 26;
-																												bool flag52 = flag51;
-																												if (flag52)
+																												if (this.y == 26)
 																												{
 																													this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																													PlayerPrefs.SetFloat(this.txt, 168.68f);
 																												}
 																												else
 																												{
-																													bool flag53 = this.y == 27;
-																													bool flag54 = flag53;
-																													if (flag54)
+																													if (this.y == 27)
 																													{
 																														this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																														PlayerPrefs.SetFloat(this.txt, 114.23f);
 																													}
 																													else
 																													{
-																														bool flag55 = this.y == 28;
-																														bool flag56 = flag55;
-																														if (flag56)
+																														if (this.y == 28)
 																														{
 																															this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																															PlayerPrefs.SetFloat(this.txt, 108.27f);
 																														}
 																														else
 																														{
-																															bool flag57 = this.y == 29;
-																															bool flag58 = flag57;
-																															if (flag58)
+																															if (this.y == 29)
 																															{
 																																this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																																PlayerPrefs.SetFloat(this.txt, 108.08f);
 																															}
 																															else
 																															{
-																																bool flag59 = this.y == 30;
-																																bool flag60 = flag59;
-																																if (flag60)
+																																if (this.y == 30)
 																																{
 																																	this.txt = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Track", this.y.ToString()), "BestTime");
 																																	PlayerPrefs.SetFloat(this.txt, 104.8f);
