@@ -51,7 +51,8 @@ public void invisible()
 public void TexturePosition ()
 	{
 
-		// Right edge minus width minus a margin: on 1024 wide, x = 1024 - 100 - 8 = 916.
+		// Right edge minus width minus a margin. Screen.width / 100 is integer division: on 1024
+		// wide, x = 1024 - 97.66 - 7.815, about 918.5.
 		var x = Screen.width - Screen.width/100*9.766f - Screen.width/100*0.7815f;		
 		var pixelInset = guiTexture.pixelInset;
 		pixelInset.x = x;

@@ -130,7 +130,8 @@ public void TexturePosition ()
 		pixelInset.x = x;
 		guiTexture.pixelInset = pixelInset;
 
-		// Top left corner: on 768 high, y is about 620 and height about 69.
+		// Top left corner. Screen.height / 100 is integer division: on 768 high, y is about 565
+		// and height about 63.
 		var y = Screen.height/100*80.7295f;		
 		var pixelInsetT = guiTexture.pixelInset;
 		pixelInsetT.y = y;
