@@ -87,8 +87,8 @@ public class BuyDriver : MonoBehaviour
                 this.Count++;
                 if (this.Indicator)
                 {
-                    this.BikeSelectionEnd();
                     this.BikeChosen();
+                    this.BikeSelectionEnd();
                 }
                 if (!this.Indicator)
                 {

@@ -91,8 +91,8 @@ public class BuyTrack : MonoBehaviour
                 this.Count++;
                 if (this.Indicator)
                 {
-                    this.BikeSelectionEnd();
                     this.BikeChosen();
+                    this.BikeSelectionEnd();
                 }
                 if (!this.Indicator)
                 {

@@ -88,8 +88,8 @@ public virtual void ResetCam ()
 	resetPosition.y = 106.2f;
 	resetPosition.z = 10.2f;
 	transform.position = resetPosition;
-	// Reset puts the camera back at its fixed start pose and clears steady, so following resumes.
-	transform.eulerAngles = new Vector3 (0, 270, 0);
+	// Reset gives the camera Start's angle and clears steady, so following resumes.
+	transform.eulerAngles = new Vector3 (6, 0, 0);
 	steady = false;
 }
 

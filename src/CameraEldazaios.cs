@@ -43,8 +43,8 @@ public virtual void FixedUpdate ()
 {
 	if (!steady) {
 		// With damping 100, the factor Time.deltaTime*100 is 2 at a 0.02 step. Lerp clamps it to
-		// 1, so the result equals lastPosition.
-		currentPosition = Vector3.Lerp (target.transform.position, lastPosition, (Time.deltaTime * damping));
+		// 1, so the result is the target's position.
+		currentPosition = Vector3.Lerp (lastPosition, target.transform.position, (Time.deltaTime * damping));
 		transform.position = currentPosition;
 		Vector3 followPosition = transform.position;
 		followPosition.x = xPosition;

@@ -15,9 +15,9 @@ public class ShoulderLeftH : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		// x starts at 0, but each Update sets it to 325 after Steer runs.
+		// x starts at its rest angle, 325; Steer moves it toward 320 or 331 from there.
 		v3Rotation = transformRotation.localEulerAngles;
-		v3Rotation.x = 0;
+		v3Rotation.x = 325;
 		
 		NotificationCenter.DefaultCenter().AddObserver(this,"Accelerate");
 		NotificationCenter.DefaultCenter().AddObserver(this,"Brakes");
@@ -45,11 +45,6 @@ public class ShoulderLeftH : MonoBehaviour
 	public virtual void Update()
 	{
 		Steer();
-		
-		// Steer has already run, so x is 325 when the next frame starts. A single frame therefore
-		// moves only 40 * deltaTime from 325, so the 320 and 331 limits are reached only on long
-		// frames.
-		v3Rotation.x = 325;
 		
 	}
 	public virtual void GetInput()

@@ -133,8 +133,8 @@ public class cl : MonoBehaviour {
 				y++;
 							if(Location){
 				
-				BikeSelectionEnd();
 				BikeChosen();
+				BikeSelectionEnd();
 				}
 				
 							if(!Location)

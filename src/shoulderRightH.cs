@@ -15,9 +15,9 @@ public class ShoulderRightH : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		// x starts at 0, but each Update sets it to 328 after Steer runs.
+		// x starts at its rest angle, 328; Steer moves it toward 321 or 332 from there.
 		v3Rotation = transformRotation.localEulerAngles;
-		v3Rotation.x = 0;
+		v3Rotation.x = 328;
 		
 		NotificationCenter.DefaultCenter().AddObserver(this,"Accelerate");
 		NotificationCenter.DefaultCenter().AddObserver(this,"Brakes");
@@ -45,10 +45,6 @@ public class ShoulderRightH : MonoBehaviour
 	public virtual void Update()
 	{
 		Steer();
-		
-		// Steer has already run, so each frame begins from 328 and moves at most 40 * deltaTime
-		// toward 321 or 332.
-		v3Rotation.x = 328;
 		
 	}
 	public virtual void GetInput()

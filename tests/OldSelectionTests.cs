@@ -23,6 +23,7 @@ public class OldSelectionTests : SceneTest
 		Tap(track.guiTexture);
 		Assert.Equal(1, PlayerPrefs.GetInt("TRACKTHREE"));
 		Assert.Equal(3, PlayerPrefs.GetInt("TrackChosen"));
+		Assert.Equal("Track1Selected", track.guiTexture.texture.name);
 		Post("CheckLevel", 3f);
 		Tap(play.guiTexture);
 		Assert.Equal("3", Host.Scene);
@@ -53,10 +54,12 @@ public class OldSelectionTests : SceneTest
 		Tap(driver.guiTexture);
 		Assert.Equal(1, PlayerPrefs.GetInt("Flame"));
 		Assert.Equal(2, PlayerPrefs.GetInt("DriverChosen"));
+		Assert.Equal("Bike1Selected", driver.guiTexture.texture.name);
 		Post("BikeSelected", 3);
 		Tap(bike.guiTexture);
 		Assert.Equal(1, PlayerPrefs.GetInt("BikeGreen"));
 		Assert.Equal(3, PlayerPrefs.GetInt("BikeChosen"));
+		Assert.Equal("down", bike.guiTexture.texture.name);
 		Post("Test");
 		Host.Frame();
 		Assert.Equal("3", label.guiText.text);

@@ -166,6 +166,7 @@ public class RaceTests : SceneTest
 		NewBikeSc five = Bike<NewBikeSc>();
 		NewBikeScHarley six = Bike<NewBikeScHarley>();
 		CameraEldaza eye = Add<CameraEldaza>("Camera", typeof(Camera));
+		CameraEldazaios side = Add<CameraEldazaios>("SideCamera", typeof(Camera));
 		Host.Frame();
 		Host.Frame();
 		Assert.True(free == null && five == null);
@@ -174,6 +175,7 @@ public class RaceTests : SceneTest
 		Host.Wait(0.1f);
 		Assert.Equal(5f, eye.transform.position.x, 3);
 		Assert.Equal(30f - 11f, eye.transform.position.z, 3);
+		Assert.Equal(new Vector3(42, 5.2f, 40.2f).ToString(), side.transform.position.ToString());
 		Post("SteadyCam");
 		six.transform.position = new Vector3(5, 0, 60);
 		Host.Wait(0.1f);
@@ -182,6 +184,7 @@ public class RaceTests : SceneTest
 		Assert.Equal(new Vector3(42, 106.2f, 10.2f).ToString(), eye.transform.position.ToString());
 		Host.Wait(0.1f);
 		Assert.Equal(49f, eye.transform.position.z, 3);
+		Assert.Equal(new Vector3(6, 0, 0).ToString(), eye.transform.eulerAngles.ToString());
 	}
 
 	[Fact]
@@ -243,11 +246,14 @@ public class RaceTests : SceneTest
 		Transform shoulder = Host.Add("Shoulder").transform;
 		ShoulderLeft arm = Add<ShoulderLeft>("Arm");
 		arm.shoulder = shoulder;
+		Transform harleyShoulder = Host.Add("HarleyShoulder").transform;
+		Add<ShoulderLeftH>("HarleyArm").transformRotation = harleyShoulder;
 		Host.Frame();
 		Post("Accelerate", 1f);
 		Host.Wait(1f);
 		Assert.Equal(11.55f, spine.localEulerAngles.x, 0.01f);
 		Assert.Equal(8f, shoulder.localEulerAngles.x, 0.01f);
+		Assert.Equal(320f, harleyShoulder.localEulerAngles.x, 0.01f);
 		Post("Jump");
 		Post("Brakes", -1f);
 		Host.Wait(0.5f);
@@ -256,6 +262,7 @@ public class RaceTests : SceneTest
 		Host.Wait(1f);
 		Assert.Equal(27.55f, spine.localEulerAngles.x, 0.01f);
 		Assert.Equal(352f, shoulder.localEulerAngles.x, 0.01f);
+		Assert.Equal(331f, harleyShoulder.localEulerAngles.x, 0.01f);
 	}
 
 	[Fact]
